@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.InteropServices.Expando;
+
+namespace AxTeeChart
+{
+    public class ITChartEvents_OnGanttToolResizeBarEvent : EventArgs
+    {
+        public readonly int aSeries;
+        public readonly int aPointIndex;
+        public readonly int X;
+        public readonly int Y;
+
+        public ITChartEvents_OnGanttToolResizeBarEvent(int aSeries, int aPointIndex, int X, int Y)
+        {
+            this.aSeries = aSeries;
+            this.aPointIndex = aPointIndex;
+            this.X = X;
+            this.Y = Y;
+        }
+    }
+
+}

@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace TestDll
+{
+    public class WaveletSmooth
+    {
+        [DllImport("wavelet.dll", EntryPoint = "smooth")]
+        public static extern void smooth(double[] sample, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)]double[] result, int lenght);
+    }
+}
