@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using pelvavia.math;
 using wrench.utils;
+using TestDll;
 
 namespace wrench
 {
