@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices.Expando;
+
+namespace AxTeeChart
+{
+    public class ITChartEvents_OnKeyUpEvent : EventArgs
+    {
+        public readonly int KeyCode;
+        public readonly TeeChart.EShiftState Shift;
+
+        public ITChartEvents_OnKeyUpEvent(int KeyCode, TeeChart.EShiftState Shift)
+        {
+            this.KeyCode = KeyCode;
+            this.Shift = Shift;
+        }
+    }
+
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices.Expando;
+
+namespace AxTeeChart
+{
+    public class ITChartEvents_OnSeriesAfterAddEvent : EventArgs
+    {
+        public readonly int SeriesIndex;
+        public readonly int ValueIndex;
+
+        public ITChartEvents_OnSeriesAfterAddEvent(int SeriesIndex, int ValueIndex)
+        {
+            this.SeriesIndex = SeriesIndex;
+            this.ValueIndex = ValueIndex;
+        }
+    }
+
+}
