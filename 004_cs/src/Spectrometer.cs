@@ -7,9 +7,7 @@ using LibUsbDotNet;
 using LibUsbDotNet.Main;
 using Terra.utils;
 using System.Collections.Generic;
-using LifeSpan;
 using System.Threading;
-using FluorescenceDetector_GLwrapper;
 
 namespace Terra
 {
@@ -559,7 +557,7 @@ namespace Terra
 
                 for (int i = 0; i < wl.Length; ++i)
                 {
-                    wn[i] = wl[i] == 0 ? 0 : Math.Round((10000000 / excitedWaveLength - 10000000 / wl[i]) * 100) / 100;
+                    wn[i] = wl[i] == 0 ? 0 : Math.Round((10000000.0 / excitedWaveLength - 10000000 / wl[i]) * 100) / 100;
                 }
 
                 waveNumber = wn;

@@ -141,7 +141,7 @@ namespace Terra
                 }
                 filter = WavelengthCalicoeff[0] + WavelengthCalicoeff[1] * index + WavelengthCalicoeff[2] * index * index
                                         + WavelengthCalicoeff[3] * index * index * index;
-                filter =10000000/excitedWaveLength - 10000000/filter;
+                filter =10000000.0/excitedWaveLength - 10000000/filter;
             }
             return Math.Round(filter*100)/100;
         }

@@ -1,6 +1,5 @@
 using LibUsbDotNet;
 using LibUsbDotNet.DeviceNotify;
-using LibUsbDotNet.LibUsb;
 using LibUsbDotNet.Main;
 using System;
 using System.Collections.Generic;

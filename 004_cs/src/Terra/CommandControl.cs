@@ -1,5 +1,4 @@
 using LibUsbDotNet;
-using LibUsbDotNet.LibUsb;
 using LibUsbDotNet.Main;
 using System;
 using System.Text;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Terra.utils;
-using LibUsbDotNet.LibUsb;
 using LibUsbDotNet;
 using LibUsbDotNet.Main;
 
@@ -388,7 +387,7 @@ namespace Terra
                     wavelengthCalicoeffs = device.getWavelengthCalicoeff();
                 }
                 wave_num = wavelengthCalicoeffs[0] + wavelengthCalicoeffs[1] * index + wavelengthCalicoeffs[2] * index * index + wavelengthCalicoeffs[3] * index * index * index;
-                wave_num = (10000000 / device.excitedWaveLength) - (10000000 / wave_num);
+                wave_num = (10000000.0 / device.excitedWaveLength) - (10000000 / wave_num);
             }
             return Math.Round(wave_num * 100) / 100;
         }

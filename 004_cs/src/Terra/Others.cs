@@ -524,7 +524,7 @@ namespace Terra
             }
             for (int i = 0; i < waves2.Length; i++)
             {
-                wavenumbers[i] = Math.Round(((10000000 / excitedWaveLength) - (10000000 / waves2[i]))*100)/100;
+                wavenumbers[i] = Math.Round(((10000000.0 / excitedWaveLength) - (10000000 / waves2[i]))*100)/100;
             }
             waveNumber = wavenumbers;
             return wavenumbers;

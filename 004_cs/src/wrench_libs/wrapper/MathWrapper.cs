@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using pelvavia.math;
+using TestDll;
 using wrench.utils;
 
 namespace wrench
@@ -924,7 +925,7 @@ namespace wrench
             int rightIndex = 0;
             for (i = peakIndex; i < wavelength.Length - 1; i++)
             {
-                if (spectrumRemove[i] >= spectrumRemove[i + 1])
+                if (spectrumRemove[i] <= spectrumRemove[i + 1])
                 {
                     rightIndex = i;
                     break;
