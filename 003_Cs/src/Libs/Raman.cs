@@ -319,6 +319,20 @@ namespace LQ_Optics_SDK
         }
 
 
+        public override Boolean LevelSet(int level)
+        {
+            lock (locker)
+            {
+                System.Threading.Thread.Sleep(10);
+                byte[] buf = new byte[3];
+                buf[0] = 4;
+                buf[1] = Convert.ToByte(level / 16);
+                buf[2] = Convert.ToByte((level % 16) << 4);
+                return this.cmd.EP1Write(buf);
+            }
+        }
+
+
         public override Boolean setIntegrationTime(double time)
         {
             lock (locker)

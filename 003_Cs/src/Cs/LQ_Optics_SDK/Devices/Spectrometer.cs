@@ -270,6 +270,19 @@ namespace LQ_Optics_SDK
             }
         }
 
+        public override bool LevelSet(int level)
+        {
+            lock (locker)
+            {
+                Thread.Sleep(10);
+                byte[] cmds = new byte[3];
+                cmds[0] = 0x04;
+                cmds[1] = Convert.ToByte(level / 16);
+                cmds[2] = Convert.ToByte((level % 16) << 4);
+                return cmd.EP1Write(cmds);
+            }
+        }
+
         public override bool setIntegrationTime(double time)
         {
             lock (locker)

@@ -167,6 +167,7 @@ namespace LQ_Optics_SDK
             {
                 usbRegistry.Device.Close();
             }
+            CloseAllDevice();
             InitDevices();
 
 
