@@ -26,7 +26,7 @@ namespace wrench
                 {
                     spectrum[i] = spectrum[i - 1];
                 }
-                else if (1 < i && i < (spectrum.Length - 1))
+                else if (0 < i && i < (spectrum.Length - 1))
                 {
                     spectrum[i] = (spectrum[i - 1] + spectrum[i + 1])/2;
                 }
@@ -849,7 +849,7 @@ namespace wrench
             }
             for (int i = lt; i < wavelength.Length - 1; i++)
             {
-                if (spectrum[i] >= spectrum[i + 1])
+                if (spectrum[i] <= spectrum[i + 1])
                 {
                     rightThreePoint = i;
                     break;
