@@ -335,6 +335,7 @@ namespace Terra {
 
                 cmdRespone[1] = (byte) (pwm >> 4);
                 cmdRespone[2] = (byte) (pwm << 4);
+                Array.Resize (ref cmdRespone, 3);
             }
             return cmd.EP1Write (cmdRespone, true);
         }

@@ -370,6 +370,7 @@ namespace Terra
 
                 request[1] = (byte)(level >> 4);
                 request[2] = (byte)(level << 4);
+                Array.Resize(ref request, 3);
             }
             else
             {

@@ -339,6 +339,7 @@ namespace Terra
                 int electric = Terra.utils.Utils.calculateLevelByElectricity(coeffs, power);
                 cmd1[1] = (byte)(electric >> 4);
                 cmd1[2] = (byte)(electric << 4);
+                Array.Resize(ref cmd1, 3);
             }
             return cmd.EP1Write(cmd1, true);
         }
