@@ -112,6 +112,7 @@ namespace Terra
         public double[] getRamanBackgroundSpectrum()
         {
             device.setLDOff();
+            device.setIntegrationTime(integrationTime);
             double[] spectrum = device.getSpectrum();
             return spectrum;
         }
