@@ -104,6 +104,10 @@ namespace Terra.Tests
             Assert.False(DeviceWrapper.isSupportCCDTEC(Spec));
             DeviceWrapper.setSeiralNumber(Spec, "RAPN000001");
             Assert.True(DeviceWrapper.isSupportCCDTEC(Spec));
+            DeviceWrapper.closeAllDevices();
+            DeviceWrapper.openAllDevices();
+            Assert.Equal("Spectrometer", DeviceWrapper.getName(Spec));
+            Assert.Equal(512, DeviceWrapper.getNumberOfPixels(Spec));
         }
 
         [Fact]
@@ -157,6 +161,8 @@ namespace Terra.Tests
             // Spectrometer and Raman give the same wavenumbers from the same coefficients (785 nm)
             Assert.Equal(1e7 / 785 - 1e7 / wl, DeviceWrapper.getWavenumber(Spec, 1000), 2);
             Assert.Equal(1e7 / 785 - 1e7 / DeviceWrapper.getWavelength(Raman, 1000), DeviceWrapper.getWavenumbers(Raman)[1000], 2);
+            DeviceWrapper.setLaserWavelength(Other, "785");
+            Assert.Equal(1e7 / 785 - 1e7 / DeviceWrapper.getWavelength(Other, 1000), DeviceWrapper.getWavenumber(Other, 1000), 2);
             double at = 789.5 + 0.135 * 1000 - 3.0e-6 * 1000 * 1000;
             Assert.Equal(1e7 / 785 - 1e7 / at, DeviceWrapper.getWavenumberAtIndex(Raman, 1000), 2);
             Assert.Equal(785, DeviceWrapper.getLaserWavelength(Raman));

@@ -132,11 +132,14 @@ namespace Terra.utils
             return result;
         }
 
+        /// <summary>
+        /// 从startIndex起有像素接近饱和(65535，经非线性校正后会略低)
+        /// </summary>
         public static bool isSpectrumSaturated(int startIndex, double[] spectrum)
         {
             for (int i = Math.Max(0, startIndex); spectrum != null && i < spectrum.Length; i++)
             {
-                if (spectrum[i] >= 65000)
+                if (spectrum[i] >= 60000)
                 {
                     return true;
                 }
