@@ -32,12 +32,15 @@ class Program
 
             ModuleWrapper module = new ModuleWrapper(DeviceWrapper.getDevice(raman));
             module.detectPrepare(300, 100, 1, false, true);
-            double[] ramanSpectrum = module.getRamanSpectrum();
-            double[] shifts = module.getRamanWavenumbersByInterpolation(false);
+            // this module shows no Rayleigh line to measure a drift from: subtract its dark spectrum, with no drift
+            double[] ramanSpectrum = module.getRamanSpectrumHR(module.getRamanBackgroundSpectrum(), 0);
+            double[] shifts = module.getRamanWavenumbersByInterpolation(true);
             int[] peaks = wrench.MathWrapper.findPeaks(ramanSpectrum, 5, ramanSpectrum.Max() / 10, 0) ?? new int[0];
             Console.WriteLine("Raman spectrum: {0} points; strongest peaks:", ramanSpectrum.Length);
             foreach (int p in peaks.OrderByDescending(p => ramanSpectrum[p]).Take(5))
                 Console.WriteLine("  {0,7:F1} cm-1  {1,8:F0}", shifts[p], ramanSpectrum[p]);
+            Console.WriteLine("(the module's lines lie at pixels 700, 1100 and 1600: {0:F1}, {1:F1} and {2:F1} cm-1)",
+                wavenumbers[700], wavenumbers[1100], wavenumbers[1600]);
         }
         DeviceWrapper.closeAllDevices();
 
