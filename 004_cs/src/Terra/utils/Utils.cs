@@ -51,9 +51,13 @@ namespace Terra.utils
         public static string formatLength(string value)
         {
             double d;
-            if (value == null || value.Length <= 16 || !double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+            if (value == null || value.Length <= 16)
             {
-                return value == null || value.Length <= 16 ? value : value.Substring(0, 16);
+                return value;
+            }
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+            {
+                return value.Substring(0, 16);
             }
             for (int digits = 15; ; digits--)
             {
