@@ -200,6 +200,7 @@ namespace Terra {
             cmdRespone[3] = System.Convert.ToByte (temp);
             if (cmd.EP1Write (cmdRespone, true)) {
                 this.excitedWaveLength = excitedWaveLength;
+                waveNumber = null;
                 return true;
             } else {
                 return false;
@@ -990,6 +991,7 @@ namespace Terra {
             }
             if (cmd.EP1Write (cmdRespone, true)) {
                 excitedWaveLength = Convert.ToInt32 (Laserwavelength);
+                waveNumber = null;
                 if (excitedWaveLength == 0) {
                     excitedWaveLength = 785;
                 }

@@ -218,6 +218,7 @@ namespace Terra
             if (cmd.EP1Write(request, true))
             {
                 this.excitedWaveLength = excitedWaveLength;
+                this.waveNumber = null;
                 return true;
             }
             else
@@ -1147,6 +1148,7 @@ namespace Terra
             if (cmd.EP1Write(buffer, true))
             {
                 this.excitedWaveLength = Convert.ToInt32(Laserwavelength);
+                this.waveNumber = null;
                 return true;
             }
             else

@@ -169,6 +169,8 @@ namespace Terra.Tests
             Assert.True(DeviceWrapper.setLaserWavelength(Raman, "532") && DeviceWrapper.setExcitedWaveLength(Spec, 532));
             Assert.Equal(532, DeviceWrapper.getLaserWavelength(Raman));
             Assert.Equal(1e7 / 532 - 1e7 / (200 + 0.4 * 10 - 1.0e-5 * 100 + 1.0e-9 * 1000), DeviceWrapper.getWavenumberAtIndex(Spec, 10), 2);
+            Assert.Equal(new[] { 1e7 / 532 - 1e7 / wl, 1e7 / 532 - 1e7 / DeviceWrapper.getWavelength(Raman, 1000) }.Select(v => Math.Round(v, 1)),
+                new[] { DeviceWrapper.getWavenumber(Spec, 1000), DeviceWrapper.getWavenumbers(Raman)[1000] }.Select(v => Math.Round(v, 1)));
 
             Assert.True(DeviceWrapper.setWavelengthCalicoeff(Spec, new[] { "300", "0.5", "0", "0" }));
             Assert.Equal(300.5, DeviceWrapper.getWavelengths(Spec)[0], 6);

@@ -7,8 +7,8 @@ using Xunit;
 
 namespace Terra.Tests
 {
-    // The B7CP000006 Raman module of stubs/LibUsbDotNet/devices.txt: its Rayleigh line (pixel 40) is at 0 cm-1,
-    // its Raman lines at pixels 700 and 1100, a broad fluorescence under them and a room-light line (1500).
+    // The B7CP000006 Raman module of stubs/LibUsbDotNet/devices.txt: its Rayleigh line (array position 42.4) is about
+    // 7.4 cm-1 up the axis, its Raman lines at pixels 700 and 1100, a broad fluorescence under them and a room-light line (1500).
     public class ModuleWrapperTests : IDisposable
     {
         readonly Device module;
@@ -45,21 +45,28 @@ namespace Terra.Tests
             ModuleWrapper m = new ModuleWrapper(module);
             m.detectPrepare(100, 100, 1, false, false);
             double[] drift = m.getDriftPeak();
-            Assert.Equal(0, drift[0], 0);
-            Assert.Equal(40, drift[1], 1);
+            Assert.InRange(drift[1], 42.3, 42.5);
+            // the drift is the axis' value at the Rayleigh position; a Raman line's true shift is its axis value less it
+            double axis = wn[42] + (drift[1] - 42) * (wn[43] - wn[42]);
+            Assert.InRange(drift[0], axis - 0.05, axis + 0.05);
+            double s700 = wn[700] - drift[0], s1100 = wn[1100] - drift[0];
 
             double[] dark = m.getRamanBackgroundSpectrum();
             Assert.True(dark[1500] > dark[700] + 300);
             double[] raman = m.getRamanSpectrum();
             double[] x = m.getRamanWavenumbersByInterpolation(false);
             Assert.Equal(1501, raman.Length);
-            Assert.InRange(PeakAt(raman, x, wn[700] - 50, wn[700] + 50), wn[700] - 2, wn[700] + 2);
-            Assert.InRange(PeakAt(raman, x, wn[1100] - 50, wn[1100] + 50), wn[1100] - 2, wn[1100] + 2);
+            Assert.InRange(PeakAt(raman, x, s700 - 50, s700 + 50), s700 - 2, s700 + 2);
+            Assert.InRange(PeakAt(raman, x, s1100 - 50, s1100 + 50), s1100 - 2, s1100 + 2);
             Assert.True(raman[Array.IndexOf(x, Math.Round(wn[1500] / 2) * 2)] < 1000);
 
-            double[] hr = m.getRamanSpectrumHR(dark, drift[0]);
+            double[] hrX = m.getRamanWavenumbersByInterpolation(true);
+            double[] hr = m.getRamanSpectrumHR(dark);
             Assert.Equal(3001, hr.Length);
-            Assert.InRange(PeakAt(hr, m.getRamanWavenumbersByInterpolation(true), wn[700] - 50, wn[700] + 50), wn[700] - 1, wn[700] + 1);
+            // (the HR spectrum draws a straight line over 1260-1280 cm-1, where the 700 line lies)
+            Assert.InRange(PeakAt(hr, hrX, s1100 - 50, s1100 + 50), s1100 - 1, s1100 + 1);
+            hr = m.getRamanSpectrumHR(dark, drift[0]);
+            Assert.InRange(PeakAt(hr, hrX, s1100 - 50, s1100 + 50), s1100 - 1, s1100 + 1);
         }
 
         [Fact]

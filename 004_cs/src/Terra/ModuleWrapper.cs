@@ -263,7 +263,7 @@ namespace Terra
             if (rayleighPeak == 0) { gap = 0; }
             else
             {
-                gap = getWavenumberAtIndex(rayleighPeak);
+                gap = getWavenumberAtIndex(rayleighPeak + 1);
             }
             Utils.log("gap = " + gap + ", rayleighPeak = " + rayleighPeak);
             return gap;

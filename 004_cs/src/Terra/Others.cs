@@ -196,6 +196,7 @@ namespace Terra
             if (cmd.EP1Write(data,true))
             {
                 this.excitedWaveLength = excitedWaveLength;
+                waveNumber = null;
                 return true;
             }
             return false;
@@ -1061,6 +1062,7 @@ namespace Terra
             if (cmd.EP1Write(data, true))
             {
                 excitedWaveLength = Convert.ToInt32(Laserwavelength);
+                waveNumber = null;
                 return true;
             }
             else
