@@ -56,8 +56,8 @@ namespace Terra.Tests
             double[] raman = m.getRamanSpectrum();
             double[] x = m.getRamanWavenumbersByInterpolation(false);
             Assert.Equal(1501, raman.Length);
-            Assert.InRange(PeakAt(raman, x, s700 - 50, s700 + 50), s700 - 2, s700 + 2);
-            Assert.InRange(PeakAt(raman, x, s1100 - 50, s1100 + 50), s1100 - 2, s1100 + 2);
+            Assert.InRange(PeakAt(raman, x, s700 - 50, s700 + 50), s700 - 1, s700 + 1);
+            Assert.InRange(PeakAt(raman, x, s1100 - 50, s1100 + 50), s1100 - 1, s1100 + 1);
             Assert.True(raman[Array.IndexOf(x, Math.Round(wn[1500] / 2) * 2)] < 1000);
 
             double[] hrX = m.getRamanWavenumbersByInterpolation(true);
