@@ -466,7 +466,7 @@ namespace Terra {
                 return waveLength;
             } else {
                 double[] xData = getWavelengthCalicoeff ();
-                if (xData == null && Utils.checkCoeffs(xData)) {
+                if (xData == null || !Utils.checkCoeffs(xData)) {
                     return null;
                 } else {
                     int yDataLen = getNumberOfPixels ();
@@ -496,6 +496,9 @@ namespace Terra {
                     return result;
                 } else {
                     double[] xData = getWavelengths ();
+                    if (xData == null) {
+                        return null;
+                    }
                     double[] returnValue = new double[xData.Length];
                     if (excitedWaveLength == 0) {
                         excitedWaveLength = 785;
@@ -603,7 +606,9 @@ namespace Terra {
             Utils.log ("listenSpectrums.Count = " + listenSpectrums.Count + "");
             if (listenSpectrums.Count == 0) {
                 spectrumHandlerStop = true;
-                spectrumHandler.Abort ();
+                if (spectrumHandler != null) {
+                    spectrumHandler.Abort ();
+                }
             }
         }
 
@@ -628,6 +633,7 @@ namespace Terra {
                 while (source.Count < Averagetimes) {
                     double[] tempData = getSingleSpectrum ();
                     if (tempData == null) {
+                        isDetecting = false;
                         return null;
                     }
                     source.Add (tempData);
@@ -1031,10 +1037,11 @@ namespace Terra {
             cmdRespone[1] = 6;
             for (int j = 0; j < NonLinearCalicoeff.Length; j++) {
                 if (NonLinearCalicoeff[j] == null || NonLinearCalicoeff[j].Length == 0 || NonLinearCalicoeff[j].Contains ('*')) {
+                    cmdRespone[1]++;
                     continue;
                 }
                 int i = 0;
-                databyte = System.Text.Encoding.ASCII.GetBytes (NonLinearCalicoeff[j]);
+                databyte = System.Text.Encoding.ASCII.GetBytes (Utils.formatLength (NonLinearCalicoeff[j]));
                 int count = databyte.Length;
                 for (i = 0; i < count; i++) {
                     cmdRespone[i + 2] = databyte[i];
@@ -1071,6 +1078,7 @@ namespace Terra {
             cmdRespone[1] = 21;
             for (int j = 0; j < YCaliCoeff.Length; j++) {
                 if (YCaliCoeff[j] == null || YCaliCoeff[j].Length == 0 || YCaliCoeff[j].Contains ('*')) {
+                    cmdRespone[1]++;
                     continue;
                 }
                 int i = 0;
@@ -1112,6 +1120,7 @@ namespace Terra {
             cmdRespone[1] = 1;
             for (int j = 0; j < WavelengthCalicoeff.Length; j++) {
                 if (WavelengthCalicoeff[j] == null || WavelengthCalicoeff[j].Length == 0 || WavelengthCalicoeff[j].Contains ('*')) {
+                    cmdRespone[1]++;
                     continue;
                 }
                 int i = 0;
@@ -1155,6 +1164,7 @@ namespace Terra {
             Utils.log ("setYJCalicoeff = " + string.Join(",", yjCoeff));
             for (int j = 0; j < yjCoeff.Length; j++) {
                 if (yjCoeff[j] == null || yjCoeff[j].Length == 0 || yjCoeff[j].Contains ('*')) {
+                    cmdRespone[1]++;
                     continue;
                 }
                 int i = 0;

@@ -41,7 +41,7 @@ namespace Terra
 
             firmwareVersion = getFirmwareVersion();
 
-            if (firmwareVersion.Substring(0, 11).Replace(".", "").Contains("-"))
+            if (firmwareVersion != null && firmwareVersion.Length > 10 && firmwareVersion.Substring(0, 11).Replace(".", "").Contains("-"))
             {
                 string[] firms = firmwareVersion.Substring(0, 11).Replace(".", "").Split('-');
                 if (firms.Length == 2)
@@ -555,6 +555,9 @@ namespace Terra
             {
                 double[] wl = this.getWavelengths();
 
+                if (wl == null)
+                    return null;
+
                 double[] wn = new double[wl.Length];
 
                 for (int i = 0; i < wl.Length; ++i)
@@ -690,7 +693,8 @@ namespace Terra
             if (listenSpectrums.Count == 0)
             {
                 spectrumHandlerStop = true;
-                spectrumHandler.Abort();
+                if (spectrumHandler != null)
+                    spectrumHandler.Abort();
             }
         }
 
@@ -728,7 +732,10 @@ namespace Terra
                     var temp = getSingleSpectrum();
 
                     if (temp == null)
-                        continue;
+                    {
+                        isDetecting = false;
+                        return null;
+                    }
                     else
                         tmpList.Add(temp);
                 }
@@ -1172,9 +1179,12 @@ namespace Terra
             for (int i = 0; i < NonLinearCalicoeff.Length; ++i)
             {
                 if ((NonLinearCalicoeff[i]) == null || NonLinearCalicoeff[i].Length == 0 || NonLinearCalicoeff[i].Contains('*'))
+                {
+                    buffer[1]++;
                     continue;
+                }
 
-                nlc = Encoding.ASCII.GetBytes(NonLinearCalicoeff[i]);
+                nlc = Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[i]));
 
                 int length = nlc.Length;
 
@@ -1232,7 +1242,10 @@ namespace Terra
             for (int i = 0; i < YCaliCoeff.Length; ++i)
             {
                 if ((YCaliCoeff[i]) == null || YCaliCoeff[i].Length == 0 || YCaliCoeff[i].Contains('*'))
+                {
+                    buffer[1]++;
                     continue;
+                }
 
                 ycc = Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[i]));
 
@@ -1295,7 +1308,10 @@ namespace Terra
             for (int i = 0; i < WavelengthCalicoeff.Length; ++i)
             {
                 if ((WavelengthCalicoeff[i]) == null || WavelengthCalicoeff[i].Length == 0 || WavelengthCalicoeff[i].Contains('*'))
+                {
+                    buffer[1]++;
                     continue;
+                }
 
                 wlc = Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[i]));
 
@@ -1362,7 +1378,10 @@ namespace Terra
             for (int i = 0; i < yjCoeff.Length; ++i)
             {
                 if ((yjCoeff[i]) == null || yjCoeff[i].Length == 0 || yjCoeff[i].Contains('*'))
+                {
+                    buffer[1]++;
                     continue;
+                }
 
                 ycc = Encoding.ASCII.GetBytes(Utils.formatLength(yjCoeff[i]));
 
@@ -1758,6 +1777,8 @@ namespace Terra
 
             int length = 10;
             byte[] resp = cmd.GetEP0Data(setupPacket, length);
+            if (resp == null)
+                return false;
             Utils.log("checkReadyD1 = " + resp[4]);
             return resp[4] == 0xAA;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using LibUsbDotNet;
 using Terra;
@@ -128,6 +129,22 @@ namespace Terra.Tests
             Assert.Equal(Enumerable.Range(798, 5).Average(i => s[i]), box[800], 3);
             DeviceWrapper.stopSpectrum(Spec);
             Assert.NotNull(DeviceWrapper.getSpectrum(Spec));
+
+            // an averaged acquisition waiting for a device that is gone stops with null, and readiness is asked anew
+            foreach (var d in new[] { Tuple.Create(Spec, "RAPI000001"), Tuple.Create(Raman, "B7BP000002"), Tuple.Create(Other, "SEER000004") })
+            {
+                DeviceWrapper.setScansToAverage(d.Item1, 2);
+                UsbDevice.Unplug(d.Item2);
+                double[] got = new double[0];
+                Thread t = new Thread(() => got = DeviceWrapper.getSpectrum(d.Item1)) { IsBackground = true };
+                t.Start();
+                Thread.Sleep(300);
+                DeviceWrapper.stopSpectrum(d.Item1);
+                Assert.True(t.Join(5000));
+                Assert.Null(got);
+                UsbDevice.Plug(d.Item2);
+                Assert.True(DeviceWrapper.checkReadyForSpectrum(d.Item1));
+            }
         }
 
         class Collector : DeviceWrapper.ListenSpectrum
@@ -179,6 +196,15 @@ namespace Terra.Tests
             Assert.Equal(new double[] { 100, 2, 0, 0, 0 }, DeviceWrapper.getYJCalicoeff(Raman));
             Assert.Equal(100 + 2 * 11, DeviceWrapper.getWavenumber(Raman, 10), 6);
             Assert.Equal(100 + 2 * 10.5, DeviceWrapper.getWavenumberAtIndex(Raman, 10.5), 6);
+
+            // devices whose wavelength coefficients can't be read give no x axis
+            DeviceWrapper.closeAllDevices();
+            string copy = Path.GetTempFileName();
+            File.WriteAllText(copy, Regex.Replace(File.ReadAllText(Environment.GetEnvironmentVariable("LIBUSB_SIM_DEVICES")), "slot 01 = .*", "slot 01 ="));
+            Environment.SetEnvironmentVariable("LIBUSB_SIM_DEVICES", copy);
+            Assert.Equal(4, DeviceWrapper.openAllDevices());
+            foreach (int d in new[] { Spec, Raman, Other })
+                Assert.True(DeviceWrapper.getWavelengths(d) == null && DeviceWrapper.getWavenumbers(d) == null && DeviceWrapper.getWavenumber(d, 10) == -1);
         }
 
         [Fact]
@@ -200,6 +226,20 @@ namespace Terra.Tests
             Assert.Equal(1200, s[1000]);
             Assert.Equal((s[799] + s[801]) / 2, s[800]);
             Assert.True(s[800] < 1200 + 100 * 100);
+
+            // a skipped coefficient ("*") keeps its slot, and a long one is shortened to fit its slot
+            Assert.True(DeviceWrapper.setNonLinearCalicoeff(Other, new[] { "1", "2E-6", "0", "0", "0", "0", "0", "0" })
+                && DeviceWrapper.setYJCalicoeff(Other, new[] { "100", "2", "1E-3", "1E-6", "1E-9" }));
+            foreach (int d in new[] { Spec, Raman, Other })
+                DeviceWrapper.setNonLinearCalicoeff(d, new[] { "1", "*", "-1.23456789012345678E-12", "0", "0", "0", "0", "0" });
+            DeviceWrapper.setWavelengthCalicoeff(Other, new[] { "*", "0.25", "0", "0" });
+            DeviceWrapper.setYJCalicoeff(Other, new[] { "*", "3", "1E-3", "1E-6", "1E-9" });
+            DeviceWrapper.closeAllDevices();
+            DeviceWrapper.openAllDevices();
+            Assert.Equal(new[] { 1, 0, -1.23456789e-12, 1, 1.8e-6, -1.23456789e-12, 1, 2e-6, -1.23456789e-12 },
+                new[] { Spec, Raman, Other }.SelectMany(d => DeviceWrapper.getNonLinearCalicoeff(d).Take(3)));
+            Assert.Equal(new[] { 350, 0.25, 0, 0 }, DeviceWrapper.getWavelengthCalicoeff(Other));
+            Assert.Equal(new[] { 100, 3, 1e-3, 1e-6, 1e-9 }, DeviceWrapper.getYJCalicoeff(Other));
         }
 
         [Fact]

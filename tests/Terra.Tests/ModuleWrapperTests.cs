@@ -67,6 +67,12 @@ namespace Terra.Tests
             Assert.InRange(PeakAt(hr, hrX, s1100 - 50, s1100 + 50), s1100 - 1, s1100 + 1);
             hr = m.getRamanSpectrumHR(dark, drift[0]);
             Assert.InRange(PeakAt(hr, hrX, s1100 - 50, s1100 + 50), s1100 - 1, s1100 + 1);
+
+            // the drift is taken from single spectra, the sample still averages as asked (averages come rounded to 4 decimals)
+            m.detectPrepare(100, 100, 3, false, false);
+            m.getRamanSpectrum();
+            double[] after = module.getSpectrum();
+            Assert.Equal(after.Select(v => Math.Round(v, 4)), after);
         }
 
         [Fact]
@@ -80,6 +86,8 @@ namespace Terra.Tests
             // the module's own coefficients hold zeros: no second non-linearity or Y correction
             Assert.Equal(new[] { 5000.0 }, m.nonlinearCorrect(new[] { 5000.0 }));
             Assert.Equal(raman, m.yAxisCorrect(raman, wn));
+            DeviceWrapper.setYCaliCoeff(4, new[] { "NaN", "1E-4", "1E-8", "1E-12", "1E-16", "1E-20" });
+            Assert.Equal(raman, new ModuleWrapper(module).yAxisCorrect(raman, wn));
 
             DeviceWrapper.setNonLinearCalicoeff(4, new[] { "1", "1E-5", "1E-10", "1E-15", "1E-20", "1E-25", "1E-30", "1E-35" });
             DeviceWrapper.setYCaliCoeff(4, new[] { "2", "1E-4", "1E-8", "1E-12", "1E-16", "1E-20" });
@@ -112,6 +120,20 @@ namespace Terra.Tests
             double[] retaken = m.getRamanSpectrum();
             int peak = Array.IndexOf(at100, at100.Max());
             Assert.InRange(retaken[peak] / at100[peak], 4.6, 5.2);
+
+            // a module whose dark current saturates it down to the shortest time gives no spectrum, not the last one
+            DeviceWrapper.closeAllDevices();
+            string text = File.ReadAllText(Environment.GetEnvironmentVariable("LIBUSB_SIM_DEVICES")), copy = Path.GetTempFileName();
+            int at = text.IndexOf("device B7CP000006");
+            File.WriteAllText(copy, text.Substring(0, at) + text.Substring(at).Replace("dark_current = 2", "dark_current = 5000"));
+            Environment.SetEnvironmentVariable("LIBUSB_SIM_DEVICES", copy);
+            UsbDevice.Plug("B7CP000006");
+            Assert.Equal(5, DeviceWrapper.openAllDevices());
+            m = new ModuleWrapper(DeviceWrapper.getDevice(4));
+            m.detectPrepare(100, 1, 1, false, false);
+            Assert.NotNull(m.getRamanSpectrum());
+            m.detectPrepare(100, 100, 1, false, false);
+            Assert.Null(m.getRamanSpectrum());
         }
     }
 }

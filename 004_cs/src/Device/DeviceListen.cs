@@ -13,11 +13,11 @@ namespace Terra
             }
             set
             {
+                this.listenFlag = value;
                 if (value == 1)
                 {
                     whenDeviceNumberChange();
                 }
-                this.listenFlag = value;
             }
         }
         public delegate void DeviceNumberChanged(object sender,EventArgs e);

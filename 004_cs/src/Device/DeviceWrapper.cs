@@ -171,11 +171,15 @@ namespace Terra
 
         public static string getSlit(int DeivceIndex)
         {
-            return Usbwrapper.getDevice(DeivceIndex).getSlit();
+            return getDevice(DeivceIndex) == null ? null : getDevice(DeivceIndex).getSlit();
         }
         public static Boolean setSlit(int DeivceIndex, string Slit)
         {
-            return Usbwrapper.getDevice(DeivceIndex).setSlit(Slit);
+            if (getDevice(DeivceIndex) != null)
+            {
+                return getDevice(DeivceIndex).setSlit(Slit);
+            }
+            return false;
         }
 
         public static string getFirmwareVersion(int DeviceIndex)
@@ -205,7 +209,7 @@ namespace Terra
             int size = getDevice(DeviceIndex) == null ? -1 : getDevice(DeviceIndex).getNumberOfPixels();
             if (pixel < size && pixel >= 0)
             {
-                return getDevice(DeviceIndex) == null ? -1 : getDevice(DeviceIndex).getWavelengths()[pixel];
+                return getDevice(DeviceIndex) == null || getDevice(DeviceIndex).getWavelengths() == null ? -1 : getDevice(DeviceIndex).getWavelengths()[pixel];
             }
             return -1;
         }
@@ -221,7 +225,7 @@ namespace Terra
             int size = getDevice(DeviceIndex) == null ? -1 : getDevice(DeviceIndex).getNumberOfPixels();
             if (pixel < size && pixel >= 0)
             {
-                return getDevice(DeviceIndex) == null ? -1 : getDevice(DeviceIndex).getWavenumbers()[pixel];
+                return getDevice(DeviceIndex) == null || getDevice(DeviceIndex).getWavenumbers() == null ? -1 : getDevice(DeviceIndex).getWavenumbers()[pixel];
             }
             return -1;
         }

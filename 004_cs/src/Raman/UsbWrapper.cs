@@ -91,6 +91,7 @@ namespace Terra
                         if (flag != 0)
                         {
                             usblist.Add(device);
+                            j++;
                             continue;
                         }
                         for (int i = 0; i < DeviceConfig.Others.GetLength(0); i++)

@@ -13,6 +13,7 @@ namespace Terra
         static int UPPER_LIMIT = 55000;
         Device device;
         double integrationTime;
+        int averagetimes = 1;
         bool isSmooth;
         bool isFlu;
         int evaluationStartIndex;
@@ -40,7 +41,7 @@ namespace Terra
             waveNumbers = device.getWavenumbers();
             evaluationStartIndex = Utils.baseIndex(waveNumbers);
 
-            if (yjCoeffs == null && !Utils.checkCoeffs(yjCoeffs))
+            if (yjCoeffs == null || !Utils.checkCoeffs(yjCoeffs))
             {
                 wavelengthCalicoeffs = device.getWavelengthCalicoeff();
             }
@@ -57,6 +58,7 @@ namespace Terra
             device.setLaserPower(laserPower);
             device.setIntegrationTime(integrationTime);
             device.setScansToAverage(averagetimes);
+            this.averagetimes = averagetimes;
             this.integrationTime = integrationTime;
             this.isSmooth = isSmooth;
             this.isFlu = isFlu;
@@ -133,6 +135,7 @@ namespace Terra
                 }
                 else
                 {
+                    accumulatedSpectrum = null;
                     Utils.log("硬件连接异常");
                 }
             }
@@ -165,7 +168,7 @@ namespace Terra
 
         public double[] yAxisCorrect(double[] spectrum, double[] waveNumbers)
         {
-            if (yAxisCalicoeff == null && !Utils.checkCoeffs(yAxisCalicoeff))
+            if (yAxisCalicoeff == null || !Utils.checkCoeffs(yAxisCalicoeff))
             {
                 return spectrum;
             }
@@ -210,11 +213,13 @@ namespace Terra
         {
             if (intTime == -1)
             {
+                rayleigCount = 0;
                 return;
             }
             device.setIntegrationTime(intTime);
             device.setScansToAverage(1);
             double[] spectrum = requestSampleSpectrumRaw();
+            device.setScansToAverage(averagetimes);
             getDrift(spectrum, intTime);
         }
 
@@ -301,6 +306,7 @@ namespace Terra
 
         void requestSampleSpectrum()
         {
+            accumulatedSpectrum = null;
             Utils.log("requestSampleSpectrum-isRayleighSupport = " + isRayleighSupport);
             if (isRayleighSupport)
             {
@@ -438,7 +444,7 @@ namespace Terra
             Utils.log("getRayleighPeak -libpeaks");
             double[] peaks = wrench.MathWrapper.splinePeak(findpeakdata, Constance.X_INDEX, rawSpectrum);
             Utils.log("getRayleighPeak -libpeaks= " + string.Join(",", peaks));
-            double rayleighpx = 0;
+            double rayleighpx = -1;
             double maxValue = 0;
             foreach (double p in peaks)
             {

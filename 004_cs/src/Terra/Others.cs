@@ -487,7 +487,7 @@ namespace Terra
                 return waveLength;
             }
             double[] YWavelengthCoeff = getWavelengthCalicoeff();
-            if (YWavelengthCoeff == null && Utils.checkCoeffs(YWavelengthCoeff))
+            if (YWavelengthCoeff == null || !Utils.checkCoeffs(YWavelengthCoeff))
             {
                 return null;
             }
@@ -520,6 +520,10 @@ namespace Terra
             }
 
             double[] waves2 = getWavelengths();
+            if (waves2 == null)
+            {
+                return null;
+            }
             double[] wavenumbers = new double[waves2.Length];
             if (excitedWaveLength==0) {
                 excitedWaveLength = 785;
@@ -611,7 +615,10 @@ namespace Terra
             if (listenSpectrums.Count == 0)
             {
                 spectrumHandlerStop = true;
-                spectrumHandler.Abort();
+                if (spectrumHandler != null)
+                {
+                    spectrumHandler.Abort();
+                }
             }
         }
 
@@ -645,6 +652,7 @@ namespace Terra
                     double[] spectrum = getSingleSpectrum();
                     if (spectrum == null)
                     {
+                        isDetecting = false;
                         return null;
                     }
                     spectrums.Add(spectrum);
@@ -1106,11 +1114,12 @@ namespace Terra
             {
                 if (NonLinearCalicoeff[m] == null || NonLinearCalicoeff[m].Length== 0 || NonLinearCalicoeff[m].Contains('*'))
                 {
+                    data[1]++;
                     continue;
                 }
                 int j = 0;
 
-                nonlinearbytes = System.Text.Encoding.ASCII.GetBytes(NonLinearCalicoeff[m]);
+                nonlinearbytes = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[m]));
                 int len = nonlinearbytes.Length;
                 for (j = 0; j < len; j++)
                 {
@@ -1156,6 +1165,7 @@ namespace Terra
             {
                 if (YCaliCoeff[m] == null || YCaliCoeff[m].Length== 0 || YCaliCoeff[m].Contains('*'))
                 {
+                    data[1]++;
                     continue;
                 }
                 int j = 0;
@@ -1207,6 +1217,7 @@ namespace Terra
             {
                 if (WavelengthCalicoeff[m] == null || WavelengthCalicoeff[m].Length== 0 || WavelengthCalicoeff[m].Contains('*'))
                 {
+                    data[1]++;
                     continue;
                 }
                 int j = 0;
@@ -1261,6 +1272,7 @@ namespace Terra
             {
                 if (yjCoeff[n] == null || yjCoeff[n].Length== 0 || yjCoeff[n].Contains('*'))
                 {
+                    data[1]++;
                     continue;
                 }
                 int j = 0;
@@ -1619,7 +1631,7 @@ namespace Terra
             int length = 10;
             byte[] dd = cmd.GetEP0Data(setup, length);
 
-            return dd[4] == 0xaa;
+            return dd != null && dd[4] == 0xaa;
         }
 
         public override bool setMBOff()
