@@ -17,5 +17,8 @@ public class ChromaTests
         Assert.InRange(chroma.getColorTemperature(), 6400, 6600);
         Assert.Equal(2 * chroma.getLuminousFlux(200), chroma.getLuminousFlux(100), 9);
         Assert.True(chroma.getLuminousFlux(100) > 0);
+        chroma.setStartWaveLength(840);
+        chroma.setEndWaveLength(300);
+        Assert.Equal(xyz, chroma.getChromaticityCoordinate());
     }
 }

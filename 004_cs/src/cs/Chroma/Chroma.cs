@@ -24,7 +24,7 @@ namespace wrench {
         /// @param startWaveLength - 計算開始する波長
         /// </summary>
         public void setStartWaveLength(int startWaveLength) {
-            if (this.waveLengthRaw == null || startWaveLength < this.waveLengthRaw[0] || startWaveLength < Constance.CIE_XYZ[0, 0]) {
+            if (this.waveLengthRaw == null || startWaveLength < this.waveLengthRaw[0] || startWaveLength < Constance.CIE_XYZ[0, 0] || startWaveLength > this.endWaveLength) {
                 return; // 範囲外の値
             }
             this.startWaveLength = startWaveLength;
@@ -36,7 +36,7 @@ namespace wrench {
         /// </summary>
         /// <param name="endWaveLength">計算終了する波長</param>
         public void setEndWaveLength(int endWaveLength) {
-            if (this.waveLengthRaw == null || endWaveLength > this.waveLengthRaw[this.waveLengthRaw.Length - 1] || endWaveLength > Constance.CIE_XYZ[Constance.CIE_XYZ.GetLength(0) - 1, 0]) {
+            if (this.waveLengthRaw == null || endWaveLength > this.waveLengthRaw[this.waveLengthRaw.Length - 1] || endWaveLength > Constance.CIE_XYZ[Constance.CIE_XYZ.GetLength(0) - 1, 0] || endWaveLength < this.startWaveLength) {
                 return;
             }
             this.endWaveLength = endWaveLength;

@@ -34,7 +34,7 @@ namespace wrench
         public void setStartWaveLength(int startWaveLength)
         {
             if (waveLengthRaw != null && startWaveLength >= waveLengthRaw[0]
-                    && startWaveLength >= Constance.CIE_XYZ[0, 0])
+                    && startWaveLength >= Constance.CIE_XYZ[0, 0] && startWaveLength <= endWaveLength)
             {
                 this.startWaveLength = startWaveLength;
             }
@@ -43,7 +43,7 @@ namespace wrench
         public void setEndWaveLength(int endWaveLength)
         {
             if (waveLengthRaw != null && endWaveLength <= waveLengthRaw[waveLengthRaw.Length - 1]
-                && endWaveLength <= Constance.CIE_XYZ[Constance.CIE_XYZ.GetLength(0) - 1, 0])
+                && endWaveLength <= Constance.CIE_XYZ[Constance.CIE_XYZ.GetLength(0) - 1, 0] && endWaveLength >= startWaveLength)
             {
                 this.endWaveLength = endWaveLength;
             }
