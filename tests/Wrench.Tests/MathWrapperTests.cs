@@ -69,6 +69,9 @@ public class MathWrapperTests
         Assert.Equal(785.13, MathWrapper.getCenterWavelength(s, wl), 2);
         Assert.Equal(785.13, MathWrapper.getCentroidWavelength(s, wl), 2);
         Assert.Equal(2.3548 * 0.2, MathWrapper.getFWHM(s, wl), 2);
+        double[] flat = wl.Select(w => 100.0).ToArray();
+        Assert.Equal(0, MathWrapper.getCenterWavelength(flat, wl));
+        Assert.Equal(0, MathWrapper.getFWHM(flat, wl));
     }
 
     [Fact]

@@ -860,7 +860,7 @@ namespace wrench
                 }
             }
 
-            int peakIndex = spectrumRemove[index1000] > spectrumRemove[index1000 - 1] ? index1000 : index1000 - 1;
+            int peakIndex = index1000 == 0 || spectrumRemove[index1000] > spectrumRemove[index1000 - 1] ? index1000 : index1000 - 1;
 
             // 左半侧垂直120cm下来
             double x1 = 0;
@@ -908,7 +908,7 @@ namespace wrench
                 }
             }
 
-            int peakIndex = spectrumRemove[index1000] > spectrumRemove[index1000 - 1] ? index1000 : index1000 - 1;
+            int peakIndex = index1000 == 0 || spectrumRemove[index1000] > spectrumRemove[index1000 - 1] ? index1000 : index1000 - 1;
 
             // 左边第一个底点（水平）
             int leftIndex = 0;
@@ -976,7 +976,7 @@ namespace wrench
                 }
             }
 
-            int peakIndex = spectrumRemove[index1000] > spectrumRemove[index1000 - 1] ? index1000 : index1000 - 1;
+            int peakIndex = index1000 == 0 || spectrumRemove[index1000] > spectrumRemove[index1000 - 1] ? index1000 : index1000 - 1;
 
             // 峰值是多少
             double hightOfPeakHalf = peakIndexAndValue[1] / 2;

@@ -793,7 +793,7 @@ namespace wrench
                 }
             }
 
-            int lt = spectrum[peakIndex] > spectrum[peakIndex - 1] ? peakIndex : peakIndex - 1;
+            int lt = peakIndex == 0 || spectrum[peakIndex] > spectrum[peakIndex - 1] ? peakIndex : peakIndex - 1;
             double wavelengthLt = 0;
             double wavelengthRt = 0;
 
@@ -835,7 +835,7 @@ namespace wrench
                 }
             }
 
-            int lt = spectrum[peakIndex] > spectrum[peakIndex - 1] ? peakIndex : peakIndex - 1;
+            int lt = peakIndex == 0 || spectrum[peakIndex] > spectrum[peakIndex - 1] ? peakIndex : peakIndex - 1;
 
             int leftThreePoint = 0;
             int rightThreePoint = 0;
@@ -891,7 +891,7 @@ namespace wrench
                 }
             }
 
-            int lt = spectrum[peakIndex] > spectrum[peakIndex - 1] ? peakIndex : peakIndex - 1;
+            int lt = peakIndex == 0 || spectrum[peakIndex] > spectrum[peakIndex - 1] ? peakIndex : peakIndex - 1;
             double wavelengthLt = 0;
             double wavelengthRt = 0;
 
