@@ -922,7 +922,7 @@ namespace wrench
             }
 
             // 右边第一个底点（水平）
-            int rightIndex = 0;
+            int rightIndex = wavelength.Length - 1;
             for (i = peakIndex; i < wavelength.Length - 1; i++)
             {
                 if (spectrumRemove[i] <= spectrumRemove[i + 1])

@@ -838,7 +838,7 @@ namespace wrench
             int lt = peakIndex == 0 || spectrum[peakIndex] > spectrum[peakIndex - 1] ? peakIndex : peakIndex - 1;
 
             int leftThreePoint = 0;
-            int rightThreePoint = 0;
+            int rightThreePoint = wavelength.Length - 1;
             for (int i = lt; i > 0; i--)
             {
                 if (spectrum[i] <= spectrum[i - 1])
