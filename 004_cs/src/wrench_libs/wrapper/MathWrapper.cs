@@ -348,20 +348,23 @@ namespace wrench
                     double valleyValue = 65536;
                     int k = 1;
                     int total = 0;
+                    bool leftFound = false, rightFound = false;
                     while (true)
                     {
-                        if (i - k - 1 > 0 && spectrum[i - k] < spectrum[i - k - 1])
+                        if (!leftFound && i - k - 1 > 0 && spectrum[i - k] < spectrum[i - k - 1])
                         {
                             valleyValue = Math.Min(spectrum[i - k], valleyValue);
+                            leftFound = true;
                             total++;
                             if (total == 2)
                             {
                                 break;
                             }
                         }
-                        if (i + k + 1 < spectrum.Length && spectrum[i + k] < spectrum[i + k + 1])
+                        if (!rightFound && i + k + 1 < spectrum.Length && spectrum[i + k] < spectrum[i + k + 1])
                         {
                             valleyValue = Math.Min(spectrum[i + k], valleyValue);
+                            rightFound = true;
                             total++;
                             if (total == 2)
                             {

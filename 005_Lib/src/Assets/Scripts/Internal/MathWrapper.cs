@@ -295,20 +295,23 @@ namespace wrench
                     double minVal = 65536;
                     int dist = 1;
                     int found = 0;
+                    bool leftFound = false, rightFound = false;
                     while (true)
                     {
-                        if ((i - dist - 1 > 0) && (spectrum[i - dist] < spectrum[i - dist - 1]))
+                        if (!leftFound && (i - dist - 1 > 0) && (spectrum[i - dist] < spectrum[i - dist - 1]))
                         {
                             minVal = Math.Min(spectrum[i - dist], minVal);
+                            leftFound = true;
                             found++;
                             if (found == 2)
                             {
                                 break;
                             }
                         }
-                        if ((i + dist + 1 < spectrum.Length) && (spectrum[i + dist] < spectrum[i + dist + 1]))
+                        if (!rightFound && (i + dist + 1 < spectrum.Length) && (spectrum[i + dist] < spectrum[i + dist + 1]))
                         {
                             minVal = Math.Min(spectrum[i + dist], minVal);
+                            rightFound = true;
                             found++;
                             if (found == 2)
                             {
