@@ -5,6 +5,7 @@ using wrench.utils;
 namespace wrench {
     public class Chroma { // クロマクラス
         private double[] spectrumRaw = null; // 黒補正後のスペクトル配列。
+        private double[] spectrumUncorrected = null; // 放射エネルギー補正前のスペクトル配列。
         private double[] waveLengthRaw = null; // スペクトル配列に対応する波長値
         private double[] radiometricCorrection = null; // 放射エネルギー補正値。
         private int startWaveLength = 360; // 計算を開始する波長
@@ -17,6 +18,7 @@ namespace wrench {
             this.waveLengthRaw = waveLengthRaw;
             this.spectrumRaw = new double[spectrumRaw.Length];
             Array.Copy(spectrumRaw, 0, this.spectrumRaw, 0, spectrumRaw.Length);
+            this.spectrumUncorrected = (double[])this.spectrumRaw.Clone();
         }
 
         /// <summary> 計算開始する波長の設定
@@ -52,7 +54,7 @@ namespace wrench {
 
             if (this.spectrumRaw != null && this.spectrumRaw.Length <= this.radiometricCorrection.Length) {
                 for (int i = 0; i < this.spectrumRaw.Length; i++) {
-                    this.spectrumRaw[i] *= this.radiometricCorrection[i];
+                    this.spectrumRaw[i] = this.spectrumUncorrected[i] * this.radiometricCorrection[i];
                 }
             }
         }

@@ -7,6 +7,7 @@ namespace wrench
     public class Chroma
     {
         private double[] spectrumRaw = null;
+        private double[] spectrumUncorrected = null;
         private double[] waveLengthRaw = null;
         private double[] radiometricCorrection = null;
 
@@ -29,6 +30,7 @@ namespace wrench
             this.waveLengthRaw = waveLengthRaw;
             this.spectrumRaw = new double[spectrumRaw.Length];
             Array.Copy(spectrumRaw, 0, this.spectrumRaw, 0, spectrumRaw.Length);
+            this.spectrumUncorrected = (double[])this.spectrumRaw.Clone();
         }
 
         public void setStartWaveLength(int startWaveLength)
@@ -67,7 +69,7 @@ namespace wrench
             }
             for (int i = 0; i < spectrumRaw.Length; i++)
             {
-                spectrumRaw[i] *= this.radiometricCorrection[i];
+                spectrumRaw[i] = spectrumUncorrected[i] * this.radiometricCorrection[i];
             }
         }
 
