@@ -141,6 +141,7 @@ namespace wrench {
             }
 
             double[] x1 = this.calcLinearEquation(a1, b1);
+            if (x1 == null) return null;
             double bLine = b[line];
             i1 = 0;
             for (int i = 0; i <= arrayNumMinus1; i++) {

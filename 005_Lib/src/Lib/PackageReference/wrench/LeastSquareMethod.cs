@@ -197,6 +197,10 @@ namespace wrench
             }
 
             double[] x1 = calcLinearEquation(a1, b1); // use recursion algorithm
+            if (x1 == null)
+            {
+                return null;
+            }
 
             double x3 = b[kkk];
 
