@@ -148,7 +148,7 @@ namespace wrench
 				ho = xPoints[j] - z;
 				hp = xPoints[i + j] - z;
 				w = xPoints[j] - xPoints[i + j];
-				if (w == 0.0) return xPoints[0];
+				if (w == 0.0) return double.NaN;
 				double den = (ye[j + 1] - yd[j]) / w;
 				ye[j] = ho * den;
 				yd[j] = hp * den;

@@ -811,7 +811,7 @@ namespace wrench
                     double div = x[j] - x[i + j];
                     if (0 == div)
                     {
-                        return x[0];
+                        return double.NaN;
                     }
 
                     double tmp = (c[j + 1] - d[j]) / div; ;

@@ -745,7 +745,7 @@ namespace wrench
                     {
                         // this error shouldn't happen because the
                         // table and the index into it are constants
-                        return x[0];
+                        return double.NaN;
                     }
                     f = (dA[m + 1] - dB[m])/f;
                     dA[m] = dX*f;

@@ -195,7 +195,7 @@ namespace wrench
 
                     if (den == 0.0)
                     {
-                        return xPoints[0];
+                        return double.NaN;
                     }
                     
                     den = (c[j + 1] - d[j]) / den;
