@@ -30,6 +30,13 @@ namespace LQ_Optics_SDK.Tests
 
         static string Text(string s) { return s.TrimEnd('\0'); }
 
+        // Numbers read back equal those written, to the digits a 16-byte parameter slot holds.
+        static void SameNumbers(string[] written, string[] read)
+        {
+            for (int i = 0; i < written.Length; i++)
+                Assert.Equal(double.Parse(written[i]), double.Parse(Text(read[i])), 1e-9 * Math.Abs(double.Parse(written[i])));
+        }
+
         [Fact]
         public void OpensClassifiesClosesAndFollowsHotPlug()
         {
@@ -114,6 +121,13 @@ namespace LQ_Optics_SDK.Tests
             Assert.True(w.setWavelengthCalicoeff(Raman, new[] { "500.0", "0.2", "0", "0" }));
             Assert.Equal(502.0, w.getWavelength(Raman, 9), 6);
             Assert.Equal("0.2", Text(w.getWavelengthCalicoeff(Raman)[1]));
+            // full-precision doubles are longer than the slot, on every kind of device
+            string[] fine = { "500.33333333333331", "0.066666666666666666", "-3.3333333333333335E-07", "0" };
+            foreach (int d in new[] { Spec, Raman, 2, 3 })
+            {
+                Assert.True(w.setWavelengthCalicoeff(d, fine));
+                SameNumbers(fine, w.getWavelengthCalicoeff(d));
+            }
         }
 
         [Fact]
@@ -131,6 +145,14 @@ namespace LQ_Optics_SDK.Tests
             Assert.Equal("2", Text(w.getNonlinearOrder(Raman)));
             Assert.Equal(y, w.getYCaliCoeff(Raman).Select(Text));
             Assert.Equal("0100", Text(w.getBadpoint(Raman)));
+            string[] fineNl = { "1.0000000000000002", "1.8123456789012345E-06", "-2.0123456789012345E-11", "0", "0", "0", "0", "0" };
+            string[] fineY = { "0.98765432109876543", "2.0123456789012345E-04", "-1.0123456789012345E-07", "0", "0", "0", "1.0000000000000002" };
+            foreach (int d in new[] { Spec, Raman, 2, 3 })
+            {
+                Assert.True(w.setNonLinearCalicoeff(d, fineNl) && w.setYCaliCoeff(d, fineY));
+                SameNumbers(fineNl, w.getNonLinearCalicoeff(d));
+                SameNumbers(fineY, w.getYCaliCoeff(d));
+            }
         }
 
         [Fact]

@@ -40,7 +40,7 @@ namespace LQ_Optics_SDK
                 instruction[0] = 0x06;
                 instruction[1] = 0x00;
                 Byte[] sn_byte = new Byte[16];
-                int len = sn.Length;
+                int len = Math.Min(sn.Length, 16);
 
                 sn_byte = System.Text.Encoding.ASCII.GetBytes(sn);
                 for (i = 0; i < len; i++)
@@ -480,7 +480,7 @@ namespace LQ_Optics_SDK
                 instruction[1] = 0x11;
 
                 Byte[] sn_byte = new Byte[16];
-                int len = FirmwareVersion.Length;
+                int len = Math.Min(FirmwareVersion.Length, 16);
 
                 sn_byte = System.Text.Encoding.ASCII.GetBytes(FirmwareVersion);
                 for (i = 0; i < len; i++)
@@ -736,7 +736,7 @@ namespace LQ_Optics_SDK
                 instruction[0] = 0x06;
                 instruction[1] = 0x10;
                 Byte[] sn_byte = new Byte[16];
-                int len = slit.Length;
+                int len = Math.Min(slit.Length, 16);
 
                 sn_byte = System.Text.Encoding.ASCII.GetBytes(slit);
                 for (i = 0; i < len; i++)
@@ -770,7 +770,7 @@ namespace LQ_Optics_SDK
                 Byte[] sn_byte = new Byte[16];
 
                 sn_byte = System.Text.Encoding.ASCII.GetBytes(Laserwavelength);
-                int len = Laserwavelength.Length;
+                int len = Math.Min(Laserwavelength.Length, 16);
                 for (i = 0; i < len; i++)
                 {
                     instruction[i + 2] = sn_byte[i];
@@ -803,7 +803,7 @@ namespace LQ_Optics_SDK
                 for (int m = 0; m < NonLinearCalicoeff.Length; m++)
                 {
                     int l = 0;
-                    sn_byte = System.Text.Encoding.ASCII.GetBytes(NonLinearCalicoeff[m]);
+                    sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[m]));
                     int len = sn_byte.Length;
                     for (l = 0; l < len; l++)
                     {
@@ -845,7 +845,7 @@ namespace LQ_Optics_SDK
                 for (int m = 0; m < WavelengthCalicoeff.Length; m++)
                 {
                     int l = 0;
-                    sn_byte = System.Text.Encoding.ASCII.GetBytes(WavelengthCalicoeff[m]);
+                    sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[m]));
                     int len = sn_byte.Length;
                     for (l = 0; l < len; l++)
                     {
@@ -884,7 +884,7 @@ namespace LQ_Optics_SDK
                 instruction[1] = 0x0E;
 
                 Byte[] sn_byte = new Byte[16];
-                sn_byte = System.Text.Encoding.ASCII.GetBytes(NonlinearOrder);
+                sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
                 int len = sn_byte.Length;
                 for (i = 0; i < len; i++)
                 {
@@ -916,7 +916,7 @@ namespace LQ_Optics_SDK
 
                 Byte[] sn_byte = new Byte[16];
                 sn_byte = System.Text.Encoding.ASCII.GetBytes(BadPoint);
-                int len = sn_byte.Length;
+                int len = Math.Min(sn_byte.Length, 16);
                 for (i = 0; i < len; i++)
                 {
                     instruction[i + 2] = sn_byte[i];
@@ -949,7 +949,7 @@ namespace LQ_Optics_SDK
                 for (int m = 0; m < YCaliCoeff.Length; m++)
                 {
                     int l = 0;
-                    sn_byte = System.Text.Encoding.ASCII.GetBytes(YCaliCoeff[m]);
+                    sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[m]));
                     int len = sn_byte.Length;
                     for (l = 0; l < len; l++)
                     {
@@ -989,7 +989,7 @@ namespace LQ_Optics_SDK
 
                 Byte[] sn_byte = new Byte[16];
                 sn_byte = System.Text.Encoding.ASCII.GetBytes(PowerCalicoeff);
-                int len = sn_byte.Length;
+                int len = Math.Min(sn_byte.Length, 16);
                 for (i = 0; i < len; i++)
                 {
                     instruction[i + 2] = sn_byte[i];

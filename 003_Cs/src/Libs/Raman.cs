@@ -46,7 +46,7 @@ namespace LQ_Optics_SDK
                 buf[1] = ConstValue.SET_SerialNumber;
 
                 byte[] sb = new byte[16];
-                int length = sn.Length;
+                int length = Math.Min(sn.Length, 16);
                 sb = Encoding.ASCII.GetBytes(sn);
                 for (i = 0; i < length; i++)
                 {
@@ -504,7 +504,7 @@ namespace LQ_Optics_SDK
                 buf[1] = ConstValue.SET_FirmwareVersion;
 
                 byte[] sb = new byte[16];
-                int length = FirmwareVersion.Length;
+                int length = Math.Min(FirmwareVersion.Length, 16);
 
                 sb = Encoding.ASCII.GetBytes(FirmwareVersion);
 
@@ -782,7 +782,7 @@ namespace LQ_Optics_SDK
                 buf[1] = ConstValue.SET_Slit;
 
                 byte[] sb = new byte[16];
-                int length = slit.Length;
+                int length = Math.Min(slit.Length, 16);
 
                 sb = Encoding.ASCII.GetBytes(slit);
 
@@ -818,7 +818,7 @@ namespace LQ_Optics_SDK
 
                 byte[] sb = new byte[16];
                 sb = Encoding.ASCII.GetBytes(Laserwavelength);
-                int length = Laserwavelength.Length;
+                int length = Math.Min(Laserwavelength.Length, 16);
                 for (i = 0; i < length; i++)
                 {
                     buf[i + 2] = sb[i];
@@ -853,7 +853,7 @@ namespace LQ_Optics_SDK
                 {
                     System.Threading.Thread.Sleep(10);
                     int i = 0;
-                    sb = Encoding.ASCII.GetBytes(NonLinearCalicoeff[cnt]);
+                    sb = Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[cnt]));
                     int length = sb.Length;
                     for (i = 0; i < length; i++)
                     {
@@ -895,7 +895,7 @@ namespace LQ_Optics_SDK
                 {
                     System.Threading.Thread.Sleep(10);
                     int i = 0;
-                    sb = Encoding.ASCII.GetBytes(YCaliCoeff[cnt]);
+                    sb = Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[cnt]));
                     int length = sb.Length;
                     for (i = 0; i < length; i++)
                     {
@@ -937,7 +937,7 @@ namespace LQ_Optics_SDK
                 {
                     System.Threading.Thread.Sleep(10);
                     int i = 0;
-                    sb = Encoding.ASCII.GetBytes(WavelengthCalicoeff[cnt]);
+                    sb = Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[cnt]));
                     int length = sb.Length;
                     for (i = 0; i < length; i++)
                     {
@@ -975,7 +975,7 @@ namespace LQ_Optics_SDK
                 buf[1] = ConstValue.SET_NonlinearOrder;
 
                 byte[] sb = new byte[16];
-                sb = Encoding.ASCII.GetBytes(NonlinearOrder);
+                sb = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
                 int length = sb.Length;
                 for (i = 0; i < length; i++)
                 {
@@ -1008,7 +1008,7 @@ namespace LQ_Optics_SDK
 
                 byte[] sb = new byte[16];
                 sb = Encoding.ASCII.GetBytes(BadPoint);
-                int length = sb.Length;
+                int length = Math.Min(sb.Length, 16);
                 for (i = 0; i < length; i++)
                 {
                     buf[i + 2] = sb[i];
@@ -1040,7 +1040,7 @@ namespace LQ_Optics_SDK
 
                 byte[] sb = new byte[16];
                 sb = Encoding.ASCII.GetBytes(PowerCalicoeff);
-                int length = sb.Length;
+                int length = Math.Min(sb.Length, 16);
                 for (i = 0; i < length; i++)
                 {
                     buf[i + 2] = sb[i];

@@ -35,7 +35,7 @@ namespace LQ_Optics_SDK
                 outData[0] = 0x06;
                 outData[1] = 0x00;
                 byte[] newSN = new byte[16];
-                int len = sn.Length;
+                int len = Math.Min(sn.Length, 16);
                 newSN = Encoding.ASCII.GetBytes(sn);
                 for (ii = 0; ii < len; ii++)
                 {
@@ -336,7 +336,7 @@ namespace LQ_Optics_SDK
                 outData[0] = 0x06;
                 outData[1] = 0x11;
                 byte[] newSN = new byte[16];
-                int len = FirmwareVersion.Length;
+                int len = Math.Min(FirmwareVersion.Length, 16);
                 newSN = Encoding.ASCII.GetBytes(FirmwareVersion);
                 for (ii = 0; ii < len; ii++)
                 {
@@ -587,7 +587,7 @@ namespace LQ_Optics_SDK
                 outData[0] = 0x06;
                 outData[1] = 0x10;
                 byte[] newslit = new byte[16];
-                int len = slit.Length;
+                int len = Math.Min(slit.Length, 16);
 
                 newslit = Encoding.ASCII.GetBytes(slit);
                 for (ii = 0; ii < len; ii++)
@@ -620,7 +620,7 @@ namespace LQ_Optics_SDK
                 byte[] newstring = new byte[16];
 
                 newstring = Encoding.ASCII.GetBytes(Laserwavelength);
-                int len = Laserwavelength.Length;
+                int len = Math.Min(Laserwavelength.Length, 16);
                 for (ii = 0; ii < len; ii++)
                 {
                     outData[ii + 2] = newstring[ii];
@@ -651,7 +651,7 @@ namespace LQ_Optics_SDK
                 for (int i = 0; i < NonLinearCalicoeff.Length; i++)
                 {
                     int j = 0;
-                    tempx = Encoding.ASCII.GetBytes(NonLinearCalicoeff[i]);
+                    tempx = Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[i]));
                     int len = tempx.Length;
                     for (j = 0; j < len; j++)
                     {
@@ -693,7 +693,7 @@ namespace LQ_Optics_SDK
                 for (int i = 0; i < YCaliCoeff.Length; i++)
                 {
                     int j = 0;
-                    tempx = Encoding.ASCII.GetBytes(YCaliCoeff[i]);
+                    tempx = Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[i]));
                     int len = tempx.Length;
                     for (j = 0; j < len; j++)
                     {
@@ -735,7 +735,7 @@ namespace LQ_Optics_SDK
                 for (int i = 0; i < WavelengthCalicoeff.Length; i++)
                 {
                     int j = 0;
-                    tempx = Encoding.ASCII.GetBytes(WavelengthCalicoeff[i]);
+                    tempx = Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[i]));
                     int len = tempx.Length;
                     for (j = 0; j < len; j++)
                     {
@@ -775,7 +775,7 @@ namespace LQ_Optics_SDK
                 outData[0] = 0x06;
                 outData[1] = 0x0E;
                 byte[] tempx = new byte[16];
-                tempx = Encoding.ASCII.GetBytes(NonlinearOrder);
+                tempx = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
                 int len = tempx.Length;
                 for (ii = 0; ii < len; ii++)
                 {
@@ -808,7 +808,7 @@ namespace LQ_Optics_SDK
                 outData[1] = 0x12;
                 byte[] tempx = new byte[16];
                 tempx = Encoding.ASCII.GetBytes(BadPoint);
-                int len = tempx.Length;
+                int len = Math.Min(tempx.Length, 16);
                 for (ii = 0; ii < len; ii++)
                 {
                     outData[ii + 2] = tempx[ii];
@@ -840,7 +840,7 @@ namespace LQ_Optics_SDK
                 outData[1] = 0x0F;
                 byte[] tempx = new byte[16];
                 tempx = Encoding.ASCII.GetBytes(PowerCalicoeff);
-                int len = tempx.Length;
+                int len = Math.Min(tempx.Length, 16);
                 for (ii = 0; ii < len; ii++)
                 {
                     outData[ii + 2] = tempx[ii];

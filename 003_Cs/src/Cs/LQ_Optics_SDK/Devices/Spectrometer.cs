@@ -53,7 +53,7 @@ namespace LQ_Optics_SDK
                 cmds[1] = 0x00;
                 Byte[] bytes = new byte[16];
 
-                int length = sn.Length;
+                int length = Math.Min(sn.Length, 16);
 
                 bytes = Encoding.ASCII.GetBytes(sn);
                 i = 0;
@@ -460,7 +460,7 @@ namespace LQ_Optics_SDK
 
                 Byte[] bytes = new byte[16];
 
-                int length = FirmwareVersion.Length;
+                int length = Math.Min(FirmwareVersion.Length, 16);
 
                 bytes = Encoding.ASCII.GetBytes(FirmwareVersion);
                 i = 0;
@@ -720,7 +720,7 @@ namespace LQ_Optics_SDK
 
                 Byte[] bytes = new byte[16];
 
-                int length = slit.Length;
+                int length = Math.Min(slit.Length, 16);
 
                 bytes = Encoding.ASCII.GetBytes(slit);
                 i = 0;
@@ -755,7 +755,7 @@ namespace LQ_Optics_SDK
                 Byte[] bytes = new byte[16];
                 bytes = Encoding.ASCII.GetBytes(Laserwavelength);
 
-                int length = Laserwavelength.Length;
+                int length = Math.Min(Laserwavelength.Length, 16);
 
                 i = 0;
                 for (; i < length; i++)
@@ -790,7 +790,7 @@ namespace LQ_Optics_SDK
                     Thread.Sleep(10);
                     int i = 0;
 
-                    bytes = Encoding.ASCII.GetBytes(NonLinearCalicoeff[j]);
+                    bytes = Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[j]));
 
                     int length = bytes.Length;
 
@@ -834,7 +834,7 @@ namespace LQ_Optics_SDK
 
                     int i = 0;
 
-                    bytes = Encoding.ASCII.GetBytes(YCaliCoeff[j]);
+                    bytes = Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[j]));
 
                     int length = bytes.Length;
 
@@ -878,7 +878,7 @@ namespace LQ_Optics_SDK
                     Thread.Sleep(10);
                     int i = 0;
 
-                    bytes = Encoding.ASCII.GetBytes(WavelengthCalicoeff[j]);
+                    bytes = Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[j]));
 
                     int length = bytes.Length;
 
@@ -918,7 +918,7 @@ namespace LQ_Optics_SDK
                 cmds[1] = 0x0E;
                 Byte[] bytes = new byte[16];
 
-                bytes = Encoding.ASCII.GetBytes(NonlinearOrder);
+                bytes = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
 
                 int length = bytes.Length;
 
@@ -956,7 +956,7 @@ namespace LQ_Optics_SDK
 
                 bytes = Encoding.ASCII.GetBytes(BadPoint);
 
-                int length = bytes.Length;
+                int length = Math.Min(bytes.Length, 16);
 
                 i = 0;
                 for (; i < length; i++)
@@ -993,7 +993,7 @@ namespace LQ_Optics_SDK
 
                 bytes = Encoding.ASCII.GetBytes(PowerCalicoeff);
 
-                int length = bytes.Length;
+                int length = Math.Min(bytes.Length, 16);
 
                 i = 0;
                 for (; i < length; i++)
