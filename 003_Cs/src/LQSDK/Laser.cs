@@ -114,7 +114,7 @@ namespace LQ_Optics_SDK
                 }
 
                 Thread.Sleep(20);
-                return Encoding.ASCII.GetString(cmd.EP1Read());
+                return Utils.getString(cmd.EP1Read());
             }
         }
 
@@ -133,7 +133,7 @@ namespace LQ_Optics_SDK
                 }
 
                 Thread.Sleep(20);
-                return Encoding.ASCII.GetString(cmd.EP1Read());
+                return Utils.getString(cmd.EP1Read());
             }
         }
 
@@ -153,7 +153,7 @@ namespace LQ_Optics_SDK
                 }
 
                 Thread.Sleep(20);
-                return Encoding.ASCII.GetString(cmd.EP1Read());
+                return Utils.getString(cmd.EP1Read());
             }
         }
 
@@ -180,7 +180,7 @@ namespace LQ_Optics_SDK
                 }
 
                 Thread.Sleep(20);
-                return Encoding.ASCII.GetString(cmd.EP1Read());
+                return Utils.getString(cmd.EP1Read());
             }
         }
 
@@ -199,7 +199,7 @@ namespace LQ_Optics_SDK
                 }
 
                 Thread.Sleep(20);
-                return Encoding.ASCII.GetString(cmd.EP1Read());
+                return Utils.getString(cmd.EP1Read());
             }
         }
 
@@ -218,7 +218,7 @@ namespace LQ_Optics_SDK
                 }
 
                 Thread.Sleep(20);
-                return Encoding.ASCII.GetString(cmd.EP1Read());
+                return Utils.getString(cmd.EP1Read());
             }
         }
 
@@ -519,7 +519,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(20);
-                wavelengthParams[0] = Encoding.ASCII.GetString(cmd.EP1Read());
+                wavelengthParams[0] = Utils.getString(cmd.EP1Read());
 
                 Thread.Sleep(20);
                 Thread.Sleep(20);
@@ -531,7 +531,7 @@ namespace LQ_Optics_SDK
                 }
 
                 Thread.Sleep(20);
-                wavelengthParams[1] = Encoding.ASCII.GetString(cmd.EP1Read());
+                wavelengthParams[1] = Utils.getString(cmd.EP1Read());
 
                 Thread.Sleep(20);
                 buff[0] = 5;
@@ -542,7 +542,7 @@ namespace LQ_Optics_SDK
                 }
 
                 Thread.Sleep(20);
-                wavelengthParams[2] = Encoding.ASCII.GetString(cmd.EP1Read());
+                wavelengthParams[2] = Utils.getString(cmd.EP1Read());
 
                 Thread.Sleep(20);
                 buff[0] = 5;
@@ -553,7 +553,7 @@ namespace LQ_Optics_SDK
                 }
 
                 Thread.Sleep(20);
-                wavelengthParams[3] = Encoding.ASCII.GetString(cmd.EP1Read());
+                wavelengthParams[3] = Utils.getString(cmd.EP1Read());
 
                 Thread.Sleep(20);
                 for (int i = 0; i < 4; i++)
@@ -581,7 +581,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                NonLinearParams[0] = Encoding.ASCII.GetString(cmd.EP1Read());
+                NonLinearParams[0] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 7;
@@ -589,7 +589,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                NonLinearParams[1] = Encoding.ASCII.GetString(cmd.EP1Read());
+                NonLinearParams[1] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 8;
@@ -597,7 +597,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                NonLinearParams[2] = Encoding.ASCII.GetString(cmd.EP1Read());
+                NonLinearParams[2] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 9;
@@ -605,7 +605,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                NonLinearParams[3] = Encoding.ASCII.GetString(cmd.EP1Read());
+                NonLinearParams[3] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 10;
@@ -613,7 +613,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                NonLinearParams[4] = Encoding.ASCII.GetString(cmd.EP1Read());
+                NonLinearParams[4] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 11;
@@ -621,7 +621,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                NonLinearParams[5] = Encoding.ASCII.GetString(cmd.EP1Read());
+                NonLinearParams[5] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 12;
@@ -629,7 +629,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                NonLinearParams[6] = Encoding.ASCII.GetString(cmd.EP1Read());
+                NonLinearParams[6] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 13;
@@ -637,7 +637,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                NonLinearParams[7] = Encoding.ASCII.GetString(cmd.EP1Read());
+                NonLinearParams[7] = Utils.getString(cmd.EP1Read());
 
                 for (int i = 0; i < 8; i++)
                 {
@@ -664,7 +664,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                yAxisCalibrationParams[0] = Encoding.ASCII.GetString(cmd.EP1Read());
+                yAxisCalibrationParams[0] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 22;
@@ -672,7 +672,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                yAxisCalibrationParams[1] = Encoding.ASCII.GetString(cmd.EP1Read());
+                yAxisCalibrationParams[1] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 23;
@@ -680,7 +680,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                yAxisCalibrationParams[2] = Encoding.ASCII.GetString(cmd.EP1Read());
+                yAxisCalibrationParams[2] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 24;
@@ -688,7 +688,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                yAxisCalibrationParams[3] = Encoding.ASCII.GetString(cmd.EP1Read());
+                yAxisCalibrationParams[3] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 25;
@@ -696,7 +696,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                yAxisCalibrationParams[4] = Encoding.ASCII.GetString(cmd.EP1Read());
+                yAxisCalibrationParams[4] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 26;
@@ -704,7 +704,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                yAxisCalibrationParams[5] = Encoding.ASCII.GetString(cmd.EP1Read());
+                yAxisCalibrationParams[5] = Utils.getString(cmd.EP1Read());
 
                 buff[0] = 5;
                 buff[1] = 27;
@@ -712,7 +712,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                yAxisCalibrationParams[6] = Encoding.ASCII.GetString(cmd.EP1Read());
+                yAxisCalibrationParams[6] = Utils.getString(cmd.EP1Read());
 
                 for (int i = 0; i < 7; i++)
                 {
@@ -1197,7 +1197,7 @@ namespace LQ_Optics_SDK
                 Byte[] buff = new Byte[2];
                 buff[0] = 0x05;
                 buff[1] = 0x14;
-                String fw = getFirmwareVersion();
+                String fw = getFirmwareVersion() ?? "";
 
                 if (!cmd.EP1Write(buff))
                 {

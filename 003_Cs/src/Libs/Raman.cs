@@ -110,7 +110,7 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(10);
 
                 byte[] recev = this.cmd.EP1Read();
-                return Encoding.ASCII.GetString(recev);
+                return Utils.getString(recev);
             }
         }
 
@@ -133,7 +133,7 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(10);
 
                 byte[] recev = this.cmd.EP1Read();
-                return Encoding.ASCII.GetString(recev);
+                return Utils.getString(recev);
             }
         }
 
@@ -156,7 +156,7 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(10);
 
                 byte[] recev = this.cmd.EP1Read();
-                return Encoding.ASCII.GetString(recev);
+                return Utils.getString(recev);
             }
         }
 
@@ -189,7 +189,7 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(10);
 
                 byte[] recev = this.cmd.EP1Read();
-                return Encoding.ASCII.GetString(recev);
+                return Utils.getString(recev);
             }
         }
 
@@ -212,7 +212,7 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(10);
 
                 byte[] recev = this.cmd.EP1Read();
-                return Encoding.ASCII.GetString(recev);
+                return Utils.getString(recev);
             }
         }
 
@@ -235,7 +235,7 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(10);
 
                 byte[] recev = this.cmd.EP1Read();
-                return Encoding.ASCII.GetString(recev);
+                return Utils.getString(recev);
 
             }
         }
@@ -543,7 +543,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[0] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[0] = Utils.getString(this.cmd.EP1Read());
 
 
                 buf[0] = ConstValue.GET;
@@ -554,7 +554,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[1] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[1] = Utils.getString(this.cmd.EP1Read());
 
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_WaveLengthCoeff_2;
@@ -564,7 +564,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[2] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[2] = Utils.getString(this.cmd.EP1Read());
 
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_WaveLengthCoeff_3;
@@ -574,7 +574,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[3] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[3] = Utils.getString(this.cmd.EP1Read());
                 for (int i = 0; i < 4; i++)
                 {
                     if (recev[i] == null)
@@ -602,7 +602,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[0] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[0] = Utils.getString(this.cmd.EP1Read());
 
 
                 buf[0] = ConstValue.GET;
@@ -613,7 +613,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                System.Threading.Thread.Sleep(10);
-                recev[1] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[1] = Utils.getString(this.cmd.EP1Read());
 
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_NonlinearCoeff_2;
@@ -623,7 +623,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[2] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[2] = Utils.getString(this.cmd.EP1Read());
 
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_NonlinearCoeff_3;
@@ -633,7 +633,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[3] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[3] = Utils.getString(this.cmd.EP1Read());
 
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_NonlinearCoeff_4;
@@ -643,7 +643,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[4] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[4] = Utils.getString(this.cmd.EP1Read());
 
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_NonlinearCoeff_5;
@@ -653,7 +653,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[5] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[5] = Utils.getString(this.cmd.EP1Read());
 
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_NonlinearCoeff_6;
@@ -663,7 +663,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[6] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[6] = Utils.getString(this.cmd.EP1Read());
 
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_NonlinearCoeff_7;
@@ -673,7 +673,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[7] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[7] = Utils.getString(this.cmd.EP1Read());
                 for (int i = 0; i < 8; i++)
                 {
                     if (recev[i] == null)
@@ -701,7 +701,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[0] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[0] = Utils.getString(this.cmd.EP1Read());
 
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_YCaliCoeff_1;
@@ -711,7 +711,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[1] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[1] = Utils.getString(this.cmd.EP1Read());
 
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_YCaliCoeff_2;
@@ -721,7 +721,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[2] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[2] = Utils.getString(this.cmd.EP1Read());
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_YCaliCoeff_3;
                 System.Threading.Thread.Sleep(10);
@@ -730,7 +730,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[3] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[3] = Utils.getString(this.cmd.EP1Read());
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_YCaliCoeff_4;
                 System.Threading.Thread.Sleep(10);
@@ -739,7 +739,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[4] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[4] = Utils.getString(this.cmd.EP1Read());
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_YCaliCoeff_5;
                 System.Threading.Thread.Sleep(10);
@@ -748,7 +748,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[5] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[5] = Utils.getString(this.cmd.EP1Read());
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.Get_YCaliCoeff_6;
                 System.Threading.Thread.Sleep(10);
@@ -757,7 +757,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(10);
-                recev[6] = Encoding.ASCII.GetString(this.cmd.EP1Read());
+                recev[6] = Utils.getString(this.cmd.EP1Read());
                 for (int i = 0; i < 7; i++)
                 {
                     if (recev[i] == null)
@@ -1264,7 +1264,7 @@ namespace LQ_Optics_SDK
                 buf[0] = ConstValue.GET;
                 buf[1] = ConstValue.GET_IS_SUPPORTED_BORAD_CONTROL;
 
-                string fm_version = this.getFirmwareVersion();
+                string fm_version = this.getFirmwareVersion() ?? "";
 
                 if (this.cmd.EP1Write(buf) == false)
                 {

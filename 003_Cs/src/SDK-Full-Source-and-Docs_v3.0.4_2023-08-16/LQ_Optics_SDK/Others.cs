@@ -96,7 +96,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                return Encoding.ASCII.GetString(cmd.EP1Read());
+                return Utils.getString(cmd.EP1Read());
             }
         }
 
@@ -113,7 +113,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                return Encoding.ASCII.GetString(cmd.EP1Read());
+                return Utils.getString(cmd.EP1Read());
             }
         }
 
@@ -130,7 +130,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                return Encoding.ASCII.GetString(cmd.EP1Read());
+                return Utils.getString(cmd.EP1Read());
             }
         }
 
@@ -155,7 +155,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                return Encoding.ASCII.GetString(cmd.EP1Read());
+                return Utils.getString(cmd.EP1Read());
             }
         }
 
@@ -172,7 +172,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                return Encoding.ASCII.GetString(cmd.EP1Read());
+                return Utils.getString(cmd.EP1Read());
             }
         }
 
@@ -189,7 +189,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                return Encoding.ASCII.GetString(cmd.EP1Read());
+                return Utils.getString(cmd.EP1Read());
             }
         }
 
@@ -370,7 +370,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[0] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[0] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x02;
                 System.Threading.Thread.Sleep(20);
@@ -379,7 +379,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[1] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[1] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x03;
                 System.Threading.Thread.Sleep(20);
@@ -388,7 +388,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[2] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[2] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x04;
                 System.Threading.Thread.Sleep(20);
@@ -396,7 +396,7 @@ namespace LQ_Optics_SDK
                 {
                     return null;
                 }
-                ret[3] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[3] = (Utils.getString(cmd.EP1Read()));
                 for (int i = 0; i < 4; i++)
                 {
                     if (ret[i] == null)
@@ -422,7 +422,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[0] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[0] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x07;
                 System.Threading.Thread.Sleep(20);
@@ -431,7 +431,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[1] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[1] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x08;
                 System.Threading.Thread.Sleep(20);
@@ -440,7 +440,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[2] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[2] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x09;
                 System.Threading.Thread.Sleep(20);
@@ -449,7 +449,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[3] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[3] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x0A;
                 System.Threading.Thread.Sleep(20);
@@ -458,7 +458,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[4] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[4] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x0B;
                 System.Threading.Thread.Sleep(20);
@@ -467,7 +467,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[5] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[5] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x0C;
                 System.Threading.Thread.Sleep(20);
@@ -476,7 +476,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[6] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[6] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x0D;
                 System.Threading.Thread.Sleep(20);
@@ -485,7 +485,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[7] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[7] = (Utils.getString(cmd.EP1Read()));
                 for (int i = 0; i < 8; i++)
                 {
                     if (ret[i] == null)
@@ -511,7 +511,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[0] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[0] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x16;
                 System.Threading.Thread.Sleep(20);
@@ -520,7 +520,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[1] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[1] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x17;
                 System.Threading.Thread.Sleep(20);
@@ -529,7 +529,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[2] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[2] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x18;
                 System.Threading.Thread.Sleep(20);
@@ -538,7 +538,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[3] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[3] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x19;
                 System.Threading.Thread.Sleep(20);
@@ -547,7 +547,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[4] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[4] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x1A;
                 System.Threading.Thread.Sleep(20);
@@ -556,7 +556,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[5] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[5] = (Utils.getString(cmd.EP1Read()));
                 outData[0] = 0x05;
                 outData[1] = 0x1B;
                 System.Threading.Thread.Sleep(20);
@@ -565,7 +565,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
-                ret[6] = (Encoding.ASCII.GetString(cmd.EP1Read()));
+                ret[6] = (Utils.getString(cmd.EP1Read()));
                 for (int i = 0; i < 7; i++)
                 {
                     if (ret[i] == null)
@@ -1081,7 +1081,7 @@ namespace LQ_Optics_SDK
                 byte[] outData = new byte[2];
                 outData[0] = 0x05;
                 outData[1] = 0x14;
-                string FirmwareVersion= getFirmwareVersion();
+                string FirmwareVersion= getFirmwareVersion() ?? "";
                 if (!(cmd.EP1Write(outData)))
                 {
                     return 2;

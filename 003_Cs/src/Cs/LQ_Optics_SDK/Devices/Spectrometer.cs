@@ -112,7 +112,7 @@ namespace LQ_Optics_SDK
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
-                    return Encoding.ASCII.GetString(cmd.EP1Read());
+                    return Utils.getString(cmd.EP1Read());
                 }
                 return null;
             }
@@ -129,7 +129,7 @@ namespace LQ_Optics_SDK
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
-                    return Encoding.ASCII.GetString(cmd.EP1Read());
+                    return Utils.getString(cmd.EP1Read());
                 }
                 return null;
             }
@@ -146,7 +146,7 @@ namespace LQ_Optics_SDK
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
-                    return Encoding.ASCII.GetString(cmd.EP1Read());
+                    return Utils.getString(cmd.EP1Read());
                 }
                 return null;
             }
@@ -171,7 +171,7 @@ namespace LQ_Optics_SDK
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
-                    return Encoding.ASCII.GetString(cmd.EP1Read());
+                    return Utils.getString(cmd.EP1Read());
                 }
                 return null;
             }
@@ -188,7 +188,7 @@ namespace LQ_Optics_SDK
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
-                    return Encoding.ASCII.GetString(cmd.EP1Read());
+                    return Utils.getString(cmd.EP1Read());
                 }
                 return null;
             }
@@ -205,7 +205,7 @@ namespace LQ_Optics_SDK
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
-                    return Encoding.ASCII.GetString(cmd.EP1Read());
+                    return Utils.getString(cmd.EP1Read());
                 }
                 return null;
             }
@@ -498,7 +498,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[0] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[0] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x02;
                 Thread.Sleep(10);
@@ -507,7 +507,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[1] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[1] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x03;
                 Thread.Sleep(10);
@@ -516,7 +516,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[2] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[2] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x04;
                 Thread.Sleep(10);
@@ -525,7 +525,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[3] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[3] = Utils.getString(cmd.EP1Read());
                 for (int i = 0; i < 4; i++)
                 {
                     if (coeffs[i] == null)
@@ -552,7 +552,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[0] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[0] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x07;
                 Thread.Sleep(10);
@@ -561,7 +561,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[1] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[1] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x08;
                 Thread.Sleep(10);
@@ -570,7 +570,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[2] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[2] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x09;
                 Thread.Sleep(10);
@@ -579,7 +579,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[3] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[3] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x0A;
                 Thread.Sleep(10);
@@ -588,7 +588,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[4] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[4] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x0B;
                 Thread.Sleep(10);
@@ -597,7 +597,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[5] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[5] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x0C;
                 Thread.Sleep(10);
@@ -606,7 +606,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[6] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[6] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x0D;
                 Thread.Sleep(10);
@@ -615,7 +615,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[7] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[7] = Utils.getString(cmd.EP1Read());
                 for (int i = 0; i < 8; i++)
                 {
                     if (coeffs[i] == null)
@@ -642,7 +642,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[0] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[0] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x16;
                 Thread.Sleep(10);
@@ -651,7 +651,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[1] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[1] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x17;
                 Thread.Sleep(10);
@@ -660,7 +660,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[2] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[2] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x18;
                 Thread.Sleep(10);
@@ -669,7 +669,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[3] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[3] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x19;
                 Thread.Sleep(10);
@@ -678,7 +678,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[4] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[4] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x1A;
                 Thread.Sleep(10);
@@ -687,7 +687,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[5] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[5] = Utils.getString(cmd.EP1Read());
                 cmds[0] = 0x05;
                 cmds[1] = 0x1B;
                 Thread.Sleep(10);
@@ -696,7 +696,7 @@ namespace LQ_Optics_SDK
                     return null;
                 }
                 Thread.Sleep(10);
-                coeffs[6] = Encoding.ASCII.GetString(cmd.EP1Read());
+                coeffs[6] = Utils.getString(cmd.EP1Read());
                 for (int i = 0; i < 7; i++)
                 {
                     if (coeffs[i] == null)
@@ -1191,7 +1191,7 @@ namespace LQ_Optics_SDK
                 byte[] cmds = new byte[2];
                 cmds[0] = 0x05;
                 cmds[1] = 0x14;
-                String fw = getFirmwareVersion();
+                String fw = getFirmwareVersion() ?? "";
                 if (!cmd.EP1Write(cmds))
                 {
                     return 2;

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Text;
 
 namespace LQ_Optics_SDK
 {
@@ -34,6 +35,14 @@ namespace LQ_Optics_SDK
                     return s;
                 }
             }
+        }
+
+        /// <summary>
+        /// 读到的字节转为字符串，读取失败(null)时返回null
+        /// </summary>
+        public static string getString(byte[] bytes)
+        {
+            return bytes == null ? null : Encoding.ASCII.GetString(bytes);
         }
     }
 }

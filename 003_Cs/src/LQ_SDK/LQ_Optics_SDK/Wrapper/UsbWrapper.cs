@@ -35,8 +35,8 @@ namespace LQ_Optics_SDK
                         int item = 0; //check if the device is a known device
                         CommandControl commCt = new CommandControl(device);
 
-                        String serialNumber = commCt.ForSerialNumber();
-                        string detiacSN = serialNumber.Substring(0, 4);
+                        String serialNumber = commCt.ForSerialNumber() ?? "";
+                        string detiacSN = serialNumber.Substring(0, Math.Min(4, serialNumber.Length));
                         Console.WriteLine(serialNumber);
                         for (int i = 0; i < DeviceConfig.lasers.GetLength(0); i++)
                         {
