@@ -52,6 +52,7 @@ namespace LQ_Optics_SDK.Tests
             Assert.Throws<ArgumentOutOfRangeException>(() => w.getType(4));
             w.CloseAllDevices();
             Assert.Throws<ArgumentOutOfRangeException>(() => w.getType(0));
+            Assert.Equal(new[] { 0, 1, 2, 3 }, w.OpenAndReadAllDevices().Select(d => d.getIndex()));
         }
 
         [Fact]

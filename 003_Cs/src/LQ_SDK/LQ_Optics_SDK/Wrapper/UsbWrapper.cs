@@ -108,6 +108,7 @@ namespace LQ_Optics_SDK
                         if (item != 0)
                         {
                             usblist.Add(device);     //Add available device to a list
+                            j++;
                             continue;
                         }
                         for (int i = 0; i < DeviceConfig.Others.GetLength(0); i++)
@@ -165,7 +166,11 @@ namespace LQ_Optics_SDK
             UsbRegDeviceList allDevices = UsbDevice.AllDevices;
             foreach (UsbRegistry usbRegistry in allDevices)
             {
-                usbRegistry.Device.Close();
+                UsbDevice opened;
+                if (DeviceConfig.vendorIds.Contains(usbRegistry.Vid) && DeviceConfig.productIds.Contains(usbRegistry.Pid) && usbRegistry.Open(out opened))
+                {
+                    opened.Close();
+                }
             }
             CloseAllDevice();
             InitDevices();
