@@ -395,8 +395,13 @@ namespace LQ_Optics_SDK
             {
                 int length = this.getNumberOfPixels();//待接收数据长度
 
+                DateTime deadline = DateTime.Now.AddMilliseconds(maxIntegrationTime);//最长积分时间内仍不可读则放弃
                 while (!SpectrumReadyToReadCheck())
                 {
+                    if (DateTime.Now > deadline)
+                    {
+                        return null;
+                    }
                     Console.WriteLine("光谱还不可读");
                     System.Threading.Thread.Sleep(5);
                 }

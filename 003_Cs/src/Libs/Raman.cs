@@ -417,7 +417,8 @@ namespace LQ_Optics_SDK
             {
                 spectrumvalid_flag = false;
                 int numOfPixines = this.getNumberOfPixels();
-                while (!this.SpectrumReadyToReadCheck()) { System.Console.WriteLine("光谱还不可读"); System.Threading.Thread.Sleep(5); }
+                DateTime deadline = DateTime.Now.AddMilliseconds(this.maxIntegrationTime);//最长积分时间内仍不可读则放弃
+                while (!this.SpectrumReadyToReadCheck()) { if (DateTime.Now > deadline) { return null; } System.Console.WriteLine("光谱还不可读"); System.Threading.Thread.Sleep(5); }
                 System.Console.WriteLine("光谱可读");
 
                 double[] data = new double[numOfPixines];

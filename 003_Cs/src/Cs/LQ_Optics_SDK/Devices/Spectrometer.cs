@@ -354,11 +354,13 @@ namespace LQ_Optics_SDK
             lock (locker)
             {
                 spectrumvalid_flag = false;
+                DateTime deadline = DateTime.Now.AddMilliseconds(maxIntegrationTime);//最长积分时间内仍不可读则放弃
 
                 if (this.DeviceSN.Substring(0, 4) == "TRET")
                 {
                     while (!SpectrumReadyToReadCheck())
                     {
+                        if (DateTime.Now > deadline) { return null; }
                         Console.WriteLine("光谱还不可读");
                         Thread.Sleep(5);
                     }
@@ -379,6 +381,7 @@ namespace LQ_Optics_SDK
                 int numberOfPixels = getNumberOfPixels();
                 while (!SpectrumReadyToReadCheck())
                 {
+                    if (DateTime.Now > deadline) { return null; }
                     Console.WriteLine("光谱还不可读");
                     Thread.Sleep(5);
                 }
