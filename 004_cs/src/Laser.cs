@@ -1,7 +1,7 @@
 namespace Terra
 {
     /// <summary>
-    ///     激光器类：协议与拉曼模块相同（见 003_Cs LQSDK/Laser.cs），其余参数取 Device 的默认值
+    ///     激光器类：协议与拉曼模块相同（见 LQ_Optics_SDK/Laser.cs），其余参数取 Device 的默认值
     /// </summary>
     internal class Laser : Raman
     {
