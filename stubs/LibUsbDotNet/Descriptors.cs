@@ -1,5 +1,5 @@
 // Stand-in for LibUsbDotNet 2.x (namespace LibUsbDotNet.Descriptors) and the USB hardware behind it:
-// what 004_cs/src/LibUsbDotNet/Descriptors/*.cs need.
+// what Terra/LibUsbDotNet/Descriptors/*.cs need.
 using System.Runtime.InteropServices;
 
 namespace LibUsbDotNet.Descriptors

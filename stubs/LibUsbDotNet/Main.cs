@@ -1,5 +1,5 @@
 // Stand-in for LibUsbDotNet 2.x (namespace LibUsbDotNet.Main) and the USB hardware behind it:
-// only what LQ_Optics_SDK and 004_cs call. The simulated devices come from the file named by LIBUSB_SIM_DEVICES.
+// only what LQ_Optics_SDK and Terra call. The simulated devices come from the file named by LIBUSB_SIM_DEVICES.
 using System.Collections;
 using System.Collections.Generic;
 using LibUsbDotNet.LibUsb;

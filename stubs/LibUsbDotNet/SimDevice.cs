@@ -1,5 +1,5 @@
 // Stand-in for the USB hardware behind LibUsbDotNet 2.x: a simulated spectrometer / laser / Raman module
-// answering the firmware protocol of LQ_Optics_SDK and 004_cs from its own state. The devices are read from the
+// answering the firmware protocol of LQ_Optics_SDK and Terra from its own state. The devices are read from the
 // plain-text file named by LIBUSB_SIM_DEVICES (format: see stubs/LibUsbDotNet/devices.txt); their state
 // (written parameters, switches, plugged in or not) lasts until the variable changes or is unset.
 //   EP1 out: 05 pp (read 16-byte slot pp) | 06 pp + data (write slot pp) | 02 + 4-byte big-endian ticks |
