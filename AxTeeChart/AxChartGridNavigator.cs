@@ -59,14 +59,14 @@ namespace AxTeeChart
         if ((ocx == null)) {
             throw new InvalidActiveXStateException("Color", ActiveXInvokeKind.PropertyGet);
         }
-        return ((System.Drawing.Color)(GetColorFromOleColor(ocx.Color)));
+        return GetColorFromOleColor(ocx.Color);
       }
       set
       {
         if ((ocx == null)) {
             throw new InvalidActiveXStateException("Color", ActiveXInvokeKind.PropertySet);
         }
-        ocx.Color = ((uint)(GetOleColorFromColor(value)));
+        ocx.Color = GetOleColorFromColor(value);
       }
     }
     

@@ -3988,7 +3988,7 @@ public class AxTChart : System.Windows.Forms.AxHost
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetDateTimeStep", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      double ret=(double)ocx.GetDateTimeStep( dateTimeStep);
+      double ret=ocx.GetDateTimeStep( dateTimeStep);
       return ret;
     }
 

@@ -165,14 +165,14 @@ namespace AxTeeChart
         if ((ocx == null)) {
             throw new InvalidActiveXStateException("PaperColor", ActiveXInvokeKind.PropertyGet);
         }
-        return ((System.Drawing.Color)(GetColorFromOleColor(ocx.PaperColor)));
+        return GetColorFromOleColor(ocx.PaperColor);
       }
       set
       {
         if ((ocx == null)) {
             throw new InvalidActiveXStateException("PaperColor", ActiveXInvokeKind.PropertySet);
         }
-        ocx.PaperColor = ((uint)(GetOleColorFromColor(value)));
+        ocx.PaperColor = GetOleColorFromColor(value);
       }
     }
     
@@ -187,14 +187,14 @@ namespace AxTeeChart
         if ((ocx == null)) {
             throw new InvalidActiveXStateException("ShadowColor", ActiveXInvokeKind.PropertyGet);
         }
-        return ((System.Drawing.Color)(GetColorFromOleColor(ocx.ShadowColor)));
+        return GetColorFromOleColor(ocx.ShadowColor);
       }
       set
       {
         if ((ocx == null)) {
             throw new InvalidActiveXStateException("ShadowColor", ActiveXInvokeKind.PropertySet);
         }
-        ocx.ShadowColor = ((uint)(GetOleColorFromColor(value)));
+        ocx.ShadowColor = GetOleColorFromColor(value);
       }
     }
     
