@@ -3867,16 +3867,14 @@ public class AxTChart : System.Windows.Forms.AxHost
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("EditStrings", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      bool ret=ocx.EditStrings( ref strings, false);
-      return ret;
+      return ocx.EditStrings( ref strings, false);
     }
 
     public virtual bool EditStrings(ref string strings, bool readOnly)
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("EditStrings", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      bool ret=ocx.EditStrings( ref strings, readOnly);
-      return ret;
+      return ocx.EditStrings( ref strings, readOnly);
     }
 
     /// <summary>
@@ -3886,8 +3884,7 @@ public class AxTChart : System.Windows.Forms.AxHost
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("MultiLineTextWidth", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      int ret=ocx.MultiLineTextWidth( aString,  numLines,  textFormat);
-      return ret;
+      return ocx.MultiLineTextWidth( aString,  numLines,  textFormat);
     }
 
     /// <summary>
@@ -3897,32 +3894,28 @@ public class AxTChart : System.Windows.Forms.AxHost
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("MultiLineTextHeight", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      int ret=ocx.MultiLineTextHeight( aString,  numLines,  textFormat);
-      return ret;
+      return ocx.MultiLineTextHeight( aString,  numLines,  textFormat);
     }
 
     public virtual TeeChart.ISeries CreateNewSeriesGallery(int aGalleryWidth, int aGalleryHeight)
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CreateNewSeriesGallery", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      TeeChart.ISeries ret=ocx.CreateNewSeriesGallery( aGalleryWidth,  aGalleryHeight);
-      return ret;
+      return ocx.CreateNewSeriesGallery( aGalleryWidth,  aGalleryHeight);
     }
 
     public virtual int ActiveSeriesLegend(int itemIndex)
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ActiveSeriesLegend", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      int ret=ocx.ActiveSeriesLegend( itemIndex);
-      return ret;
+      return ocx.ActiveSeriesLegend( itemIndex);
     }
 
     public virtual TeeChart.ISeries get_aSeries(int seriesIndex)
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_aSeries", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      TeeChart.ISeries ret=ocx.get_aSeries( seriesIndex);
-      return ret;
+      return ocx.get_aSeries( seriesIndex);
     }
 
     public virtual void AboutBox()
@@ -3939,8 +3932,7 @@ public class AxTChart : System.Windows.Forms.AxHost
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AddSeries", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      int ret=ocx.AddSeries( seriesClass);
-      return ret;
+      return ocx.AddSeries( seriesClass);
     }
 
     /// <summary>
@@ -3960,8 +3952,7 @@ public class AxTChart : System.Windows.Forms.AxHost
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CloneSeries", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      int ret=ocx.CloneSeries( sourceSeriesIndex);
-      return ret;
+      return ocx.CloneSeries( sourceSeriesIndex);
     }
 
     public virtual void Draw(int dC, System.Int32 left, System.Int32 top, System.Int32 right,  System.Int32 bottom)
@@ -3988,8 +3979,7 @@ public class AxTChart : System.Windows.Forms.AxHost
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetDateTimeStep", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      double ret=ocx.GetDateTimeStep( dateTimeStep);
-      return ret;
+      return ocx.GetDateTimeStep( dateTimeStep);
     }
 
     /// <summary>
@@ -3999,24 +3989,21 @@ public class AxTChart : System.Windows.Forms.AxHost
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetFreeSeriesColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      System.UInt32 ret=ocx.GetFreeSeriesColor( checkBackgroundColor);
-      return GetColorFromOleColor(ret);
+      return GetColorFromOleColor(ocx.GetFreeSeriesColor( checkBackgroundColor));
     }
 
     public virtual TeeChart.ISeries GetLabelsSeries(EAxisType destAxis)
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetLabelsSeries", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      TeeChart.ISeries ret=ocx.GetLabelsSeries( destAxis);
-      return ret;
+      return ocx.GetLabelsSeries( destAxis);
     }
 
     public virtual bool IsFreeSeriesColor(System.UInt32 aColor, System.Boolean checkBackgroundColor)
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("IsFreeSeriesColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      bool ret=ocx.IsFreeSeriesColor( aColor,  checkBackgroundColor);
-      return ret;
+      return ocx.IsFreeSeriesColor( aColor,  checkBackgroundColor);
     }
 
     /// <summary>
@@ -4056,8 +4043,7 @@ public class AxTChart : System.Windows.Forms.AxHost
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SeriesTitleLegend", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      string ret=ocx.SeriesTitleLegend( aSeriesIndex);
-      return ret;
+      return ocx.SeriesTitleLegend( aSeriesIndex);
     }
 
     /// <summary>
@@ -4131,8 +4117,7 @@ public class AxTChart : System.Windows.Forms.AxHost
     {
       if (ocx == null)
           throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("Series", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke); 
-      TeeChart.ISeries ret=ocx.Series( seriesIndex);
-      return ret;
+      return ocx.Series( seriesIndex);
     }
 
     /// <summary>
