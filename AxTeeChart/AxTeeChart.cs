@@ -506,8 +506,7 @@ namespace AxTeeChart
             {
                 throw new AxHost.InvalidActiveXStateException("AddField", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            TeeChart.ISeriesTextField d = this.ocx.AddField(aName, aIndex);
-            return d;
+            return this.ocx.AddField(aName, aIndex);
         }
 
         public virtual void LoadFromStrings(string aStrings)
