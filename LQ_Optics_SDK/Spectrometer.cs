@@ -339,8 +339,7 @@ namespace LQ_Optics_SDK
                 setupPacket.Length = 2;
                 setupPacket.Index = 0;
                 setupPacket.Value = 0;
-                int bufferlength = 1;
-                Byte[] tempbytes = cmd.GetEP0Data(DeviceIndex, setupPacket, bufferlength);
+                Byte[] tempbytes = cmd.GetEP0Data(DeviceIndex, setupPacket, 1);
                 if (tempbytes[0] == 0x11)
                 {
                     return true;
@@ -364,18 +363,18 @@ namespace LQ_Optics_SDK
                         Console.WriteLine("光谱还不可读");
                         Thread.Sleep(5);
                     }
-                    double[] tttt = new double[1042];
-                    Byte[] tmppppbytes = getSingleSpectrumParam(4096);
-                    if (tmppppbytes == null)
+                    double[] spectrum = new double[1042];
+                    Byte[] dataBuf = getSingleSpectrumParam(4096);
+                    if (dataBuf == null)
                     {
                         return null;
                     }
-                    for (int ts = 0; ts < 1042; ts++)
+                    for (int i = 0; i < 1042; i++)
                     {
-                        tttt[ts] = Convert.ToDouble(tmppppbytes[2 * ts]) + Convert.ToDouble(256 * tmppppbytes[2 * ts + 1]);
-                        if (tttt[ts] != 0) spectrumvalid_flag = true;
+                        spectrum[i] = Convert.ToDouble(dataBuf[2 * i]) + Convert.ToDouble(256 * dataBuf[2 * i + 1]);
+                        if (spectrum[i] != 0) spectrumvalid_flag = true;
                     }
-                    return tttt;
+                    return spectrum;
                 }
 
                 int numberOfPixels = getNumberOfPixels();
