@@ -36,7 +36,7 @@ namespace LQ_Optics_SDK
                         CommandControl commCt = new CommandControl(device);
 
                         String serialNumber = commCt.ForSerialNumber() ?? "";
-                        string detiacSN = serialNumber.Substring(0, Math.Min(4, serialNumber.Length));
+                        string modelCode = serialNumber.Substring(0, Math.Min(4, serialNumber.Length));
                         Console.WriteLine(serialNumber);
                         for (int i = 0; i < DeviceConfig.lasers.GetLength(0); i++)
                         {
@@ -59,7 +59,7 @@ namespace LQ_Optics_SDK
                         }
                         for (int i = 0; i < DeviceConfig.spectrometers.GetLength(0); i++)
                         {
-                            if (detiacSN.Contains(DeviceConfig.spectrometers[i,0]))
+                            if (modelCode.Contains(DeviceConfig.spectrometers[i,0]))
                             {
                                 string[] setting = {
                                 DeviceConfig.type_spectrometer.ToString(),
@@ -74,15 +74,15 @@ namespace LQ_Optics_SDK
                                 usbRegistry.Vid.ToString(),
                                 usbRegistry.Pid.ToString(),
                                 };
-                                Spectrometer spctrm = new Spectrometer(commCt, setting);
-                                devices.Add(spctrm);
+                                Spectrometer spectrometer = new Spectrometer(commCt, setting);
+                                devices.Add(spectrometer);
                                 item++;
                                 break;
                             }
                         }
                         for (int i = 0; i < DeviceConfig.ramans.GetLength(0); i++)
                         {
-                            if (detiacSN.Contains(DeviceConfig.ramans[i,0]))
+                            if (modelCode.Contains(DeviceConfig.ramans[i,0]))
                             {
                                 string[] setting = {
                                 DeviceConfig.type_raman.ToString(),
@@ -113,7 +113,7 @@ namespace LQ_Optics_SDK
                         }
                         for (int i = 0; i < DeviceConfig.Others.GetLength(0); i++)
                         {
-                            if(detiacSN.Contains (DeviceConfig.Others[i,0])){
+                            if(modelCode.Contains (DeviceConfig.Others[i,0])){
                                 string[] setting = {
                             DeviceConfig.type_other.ToString(),
                             j.ToString(),
