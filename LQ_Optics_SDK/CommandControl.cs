@@ -36,8 +36,7 @@ namespace LQ_Optics_SDK
             if (EP1Write(cmds))
             {
                 Thread.Sleep(20);
-                String temp = Utils.getString(EP1Read())?.Substring(0, 10);
-                return temp;
+                return Utils.getString(EP1Read())?.Substring(0, 10);
             }
             return null;
         }

@@ -376,8 +376,7 @@ namespace LQ_Optics_SDK
                 tGetReadyFlag.Index = 0x00;
                 tGetReadyFlag.Value = 0x00;
 
-                int index = 1;
-                Byte[] data = cmd.GetEP0Data(DeviceIndex, tGetReadyFlag, index);
+                Byte[] data = cmd.GetEP0Data(DeviceIndex, tGetReadyFlag, 1);
                 if (data[0] == 0x11)
                 {
                     return true;

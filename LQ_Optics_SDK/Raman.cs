@@ -395,13 +395,10 @@ namespace LQ_Optics_SDK
         {
             lock (locker)
             {
-                UsbSetupPacket mySetup = new UsbSetupPacket((byte)0xC0, (byte)0xDD, (short)0x00, (byte)0x00, (short)0x2);
+                UsbSetupPacket mySetup = new UsbSetupPacket(0xC0, 0xDD, 0x00, 0x00, 0x2);
 
 
-                int ret = 1;
-
-
-                byte[] buf = this.cmd.GetEP0Data(this.DeviceIndex, mySetup, ret);//usb_control_transfer
+                byte[] buf = this.cmd.GetEP0Data(this.DeviceIndex, mySetup, 1);//usb_control_transfer
 
                 if (buf[0] == 0x11) { return true; }
                 return false;
@@ -1246,7 +1243,7 @@ namespace LQ_Optics_SDK
                     byte[] buf = new byte[4];
                     buf[0] = ConstValue.SET;
                     buf[1] = ConstValue.SET_IS_SUPPORTED_BORAD_CONTROL;
-                    buf[2] = (byte)0xa0;
+                    buf[2] = 0xa0;
                     buf[3] = (byte)(flag == 1 ? 0x11 : 0x00);
                     return this.cmd.EP1Write(buf);
                 }
