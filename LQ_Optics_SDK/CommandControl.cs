@@ -31,8 +31,8 @@ namespace LQ_Optics_SDK
         {            
             Thread.Sleep(20);
             Byte[] cmds = new byte[2];
-            cmds[0] = 0x05;  
-            cmds[1] = 0x00;
+            cmds[0] = ConstValue.GET;  
+            cmds[1] = ConstValue.SET_SerialNumber;
             if (EP1Write(cmds))
             {
                 Thread.Sleep(20);

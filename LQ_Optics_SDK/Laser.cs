@@ -37,8 +37,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(20);
                 int i = 0;
                 Byte[] instruction = new Byte[18];
-                instruction[0] = 0x06;
-                instruction[1] = 0x00;
+                instruction[0] = ConstValue.SET;
+                instruction[1] = ConstValue.SET_SerialNumber;
                 Byte[] sn_byte = new Byte[16];
                 int len = Math.Min(sn.Length, 16);
 
@@ -89,7 +89,7 @@ namespace LQ_Optics_SDK
 
                 Byte[] tData = new Byte[4];
                 tData[0] = 0x04;
-                tData[1] = 2;
+                tData[1] = ConstValue.SET_LaserCurrent;
                 tData[2] = Convert.ToByte(current / 256);
                 tData[3] = Convert.ToByte(current % 256);
 
@@ -105,8 +105,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(20);
                 Byte[] buff = new Byte[2];
-                buff[0] = 0x05;
-                buff[1] = 18;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.GET_BadPoint;
 
                 if (!cmd.EP1Write(buff))
                 {
@@ -124,8 +124,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(20);
                 Byte[] buff = new Byte[2];
-                buff[0] = 0x05;
-                buff[1] = 17;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.GET_FirmWareVersion;
 
                 if (!cmd.EP1Write(buff))
                 {
@@ -144,8 +144,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(20);
                 Byte[] buff = new Byte[2];
-                buff[0] = 0x05;
-                buff[1] = 5;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.GET_Wavelength;
 
                 if (!cmd.EP1Write(buff))
                 {
@@ -171,8 +171,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(20);
                 Byte[] buff = new Byte[2];
-                buff[0] = 0x05;
-                buff[1] = 14;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.GET_NonlinearOrder;
 
                 if (!cmd.EP1Write(buff))
                 {
@@ -190,8 +190,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(20);
                 Byte[] buff = new Byte[2];
-                buff[0] = 0x05;
-                buff[1] = 15;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.GET_PowerCalicoeff;
 
                 if (!cmd.EP1Write(buff))
                 {
@@ -209,8 +209,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(20);
                 Byte[] buff = new Byte[3];
-                buff[0] = 0x05;
-                buff[1] = 16;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.GET_Slit;
 
                 if (!cmd.EP1Write(buff))
                 {
@@ -267,7 +267,7 @@ namespace LQ_Optics_SDK
 
                 byte[] tData = new byte[4];
                 tData[0] = 0x04;
-                tData[1] = 0x01;
+                tData[1] = ConstValue.SET_LaserPower;
                 tData[2] = Convert.ToByte(power / 256);
                 tData[3] = Convert.ToByte(power % 256);
 
@@ -293,7 +293,7 @@ namespace LQ_Optics_SDK
 
                 byte[] tData = new byte[4];
                 tData[0] = 0x04;
-                tData[1] = 0x03;
+                tData[1] = ConstValue.SET_Period;
                 tData[2] = Convert.ToByte(Period / 256);
                 tData[3] = Convert.ToByte(Period % 256);
 
@@ -323,7 +323,7 @@ namespace LQ_Optics_SDK
             {
                 int tint = Convert.ToInt32(time * integrationRatio);
                 Byte[] buff = new Byte[5];
-                buff[0] = 0x02;
+                buff[0] = ConstValue.SET_INTEGRATION_TIME;
                 buff[1] = Convert.ToByte((tint / 256 / 256 / 256) % 256);
                 buff[2] = Convert.ToByte((tint / 256 / 256) % 256);
                 buff[3] = Convert.ToByte((tint / 256) % 256);
@@ -339,7 +339,7 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(20);
                 Byte[] buff = new Byte[1];
-                buff[0] = 0x09;
+                buff[0] = ConstValue.GET_SPECTRUMDATA;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
@@ -480,8 +480,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(20);
                 int i = 0;
                 Byte[] instruction = new Byte[18];
-                instruction[0] = 0x06;
-                instruction[1] = 0x11;
+                instruction[0] = ConstValue.SET;
+                instruction[1] = ConstValue.SET_FirmwareVersion;
 
                 Byte[] sn_byte = new Byte[16];
                 int len = Math.Min(FirmwareVersion.Length, 16);
@@ -515,8 +515,8 @@ namespace LQ_Optics_SDK
                 String[] wavelengthParams = new String[4];
 
                 Byte[] buff = new Byte[2];
-                buff[0] = 0x05;
-                buff[1] = 1;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_WaveLengthCoeff_0;
 
                 if (!cmd.EP1Write(buff))
                 {
@@ -527,8 +527,8 @@ namespace LQ_Optics_SDK
 
                 Thread.Sleep(20);
                 Thread.Sleep(20);
-                buff[0] = 5;
-                buff[1] = 2;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_WaveLengthCoeff_1;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
@@ -538,8 +538,8 @@ namespace LQ_Optics_SDK
                 wavelengthParams[1] = Utils.getString(cmd.EP1Read());
 
                 Thread.Sleep(20);
-                buff[0] = 5;
-                buff[1] = 3;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_WaveLengthCoeff_2;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
@@ -549,8 +549,8 @@ namespace LQ_Optics_SDK
                 wavelengthParams[2] = Utils.getString(cmd.EP1Read());
 
                 Thread.Sleep(20);
-                buff[0] = 5;
-                buff[1] = 4;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_WaveLengthCoeff_3;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
@@ -579,64 +579,64 @@ namespace LQ_Optics_SDK
                 String[] NonLinearParams = new String[8];
                 Byte[] buff = new Byte[2];
 
-                buff[0] = 0x05;
-                buff[1] = 6;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_NonlinearCoeff_0;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 NonLinearParams[0] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 7;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_NonlinearCoeff_1;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 NonLinearParams[1] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 8;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_NonlinearCoeff_2;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 NonLinearParams[2] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 9;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_NonlinearCoeff_3;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 NonLinearParams[3] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 10;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_NonlinearCoeff_4;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 NonLinearParams[4] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 11;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_NonlinearCoeff_5;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 NonLinearParams[5] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 12;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_NonlinearCoeff_6;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 NonLinearParams[6] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 13;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_NonlinearCoeff_7;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
@@ -662,56 +662,56 @@ namespace LQ_Optics_SDK
                 String[] yAxisCalibrationParams = new String[7];
                 Byte[] buff = new Byte[2];
 
-                buff[0] = 0x05;
-                buff[1] = 21;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_YCaliCoeff_0;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 yAxisCalibrationParams[0] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 22;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_YCaliCoeff_1;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 yAxisCalibrationParams[1] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 23;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_YCaliCoeff_2;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 yAxisCalibrationParams[2] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 24;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_YCaliCoeff_3;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 yAxisCalibrationParams[3] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 25;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_YCaliCoeff_4;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 yAxisCalibrationParams[4] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 26;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_YCaliCoeff_5;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
                 }
                 yAxisCalibrationParams[5] = Utils.getString(cmd.EP1Read());
 
-                buff[0] = 5;
-                buff[1] = 27;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.Get_YCaliCoeff_6;
                 if (!cmd.EP1Write(buff))
                 {
                     return null;
@@ -737,8 +737,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(20);
                 int i = 0;
                 Byte[] instruction = new Byte[18];
-                instruction[0] = 0x06;
-                instruction[1] = 0x10;
+                instruction[0] = ConstValue.SET;
+                instruction[1] = ConstValue.SET_Slit;
                 Byte[] sn_byte = new Byte[16];
                 int len = Math.Min(slit.Length, 16);
 
@@ -769,8 +769,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(20);
                 int i = 0;
                 Byte[] instruction = new Byte[18];
-                instruction[0] = 0x06;
-                instruction[1] = 0x05;
+                instruction[0] = ConstValue.SET;
+                instruction[1] = ConstValue.SET_Wavelength;
                 Byte[] sn_byte = new Byte[16];
 
                 sn_byte = System.Text.Encoding.ASCII.GetBytes(Laserwavelength);
@@ -801,8 +801,8 @@ namespace LQ_Optics_SDK
                 int i = 0;
                 Byte[] instruction = new Byte[18];
                 Byte[] sn_byte = new Byte[16];
-                instruction[0] = 0x06;
-                instruction[1] = 0x06;
+                instruction[0] = ConstValue.SET;
+                instruction[1] = ConstValue.Get_NonlinearCoeff_0;
 
                 for (int m = 0; m < NonLinearCalicoeff.Length; m++)
                 {
@@ -843,8 +843,8 @@ namespace LQ_Optics_SDK
                 int i = 0;
                 Byte[] instruction = new Byte[18];
                 Byte[] sn_byte = new Byte[16];
-                instruction[0] = 0x06;
-                instruction[1] = 0x01;
+                instruction[0] = ConstValue.SET;
+                instruction[1] = ConstValue.Get_WaveLengthCoeff_0;
 
                 for (int m = 0; m < WavelengthCalicoeff.Length; m++)
                 {
@@ -884,8 +884,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(20);
                 int i = 0;
                 Byte[] instruction = new Byte[18];
-                instruction[0] = 0x06;
-                instruction[1] = 0x0E;
+                instruction[0] = ConstValue.SET;
+                instruction[1] = ConstValue.SET_NonlinearOrder;
 
                 Byte[] sn_byte = new Byte[16];
                 sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
@@ -915,8 +915,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(20);
                 int i = 0;
                 Byte[] instruction = new Byte[18];
-                instruction[0] = 0x06;
-                instruction[1] = 0x12;
+                instruction[0] = ConstValue.SET;
+                instruction[1] = ConstValue.SET_BadPoint;
 
                 Byte[] sn_byte = new Byte[16];
                 sn_byte = System.Text.Encoding.ASCII.GetBytes(BadPoint);
@@ -947,8 +947,8 @@ namespace LQ_Optics_SDK
                 int i = 0;
                 Byte[] instruction = new Byte[18];
                 Byte[] sn_byte = new Byte[16];
-                instruction[0] = 0x06;
-                instruction[1] = 0x15;
+                instruction[0] = ConstValue.SET;
+                instruction[1] = ConstValue.Get_YCaliCoeff_0;
 
                 for (int m = 0; m < YCaliCoeff.Length; m++)
                 {
@@ -988,8 +988,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(20);
                 int i = 0;
                 Byte[] instruction = new Byte[18];
-                instruction[0] = 0x06;
-                instruction[1] = 0x0F;
+                instruction[0] = ConstValue.SET;
+                instruction[1] = ConstValue.SET_PowerCalicoeff;
 
                 Byte[] sn_byte = new Byte[16];
                 sn_byte = System.Text.Encoding.ASCII.GetBytes(PowerCalicoeff);
@@ -1090,8 +1090,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(20);
                 Byte[] buff = new Byte[2];
-                buff[0] = 0x05;
-                buff[1] = 0x13;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.GET_LaserState;
 
                 if (!cmd.EP1Write(buff))
                 {
@@ -1119,7 +1119,7 @@ namespace LQ_Optics_SDK
 
                 byte[] buff = new byte[4];
                 buff[0] = 0x04;
-                buff[1] = 0x04;
+                buff[1] = ConstValue.SET_TEC_Tempreture;
                 buff[2] = 0x00;
                 if (Temperature < 0)
                 {
@@ -1182,8 +1182,8 @@ namespace LQ_Optics_SDK
                 {
                     Thread.Sleep(20);
                     Byte[] buff = new Byte[4];
-                    buff[0] = 0x06;
-                    buff[1] = 0x14;
+                    buff[0] = ConstValue.SET;
+                    buff[1] = ConstValue.SET_IS_SUPPORTED_BORAD_CONTROL;
                     buff[2] = 0xA0;
                     buff[3] = (Byte)((flag == 1) ? 0x11 : 0x00);
 
@@ -1199,8 +1199,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(20);
                 Byte[] buff = new Byte[2];
-                buff[0] = 0x05;
-                buff[1] = 0x14;
+                buff[0] = ConstValue.GET;
+                buff[1] = ConstValue.GET_IS_SUPPORTED_BORAD_CONTROL;
                 String fw = getFirmwareVersion() ?? "";
 
                 if (!cmd.EP1Write(buff))

@@ -32,8 +32,8 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 int ii = 0;
                 byte[] outData = new byte[18];
-                outData[0] = 0x06;
-                outData[1] = 0x00;
+                outData[0] = ConstValue.SET;
+                outData[1] = ConstValue.SET_SerialNumber;
                 byte[] newSN = new byte[16];
                 int len = Math.Min(sn.Length, 16);
                 newSN = Encoding.ASCII.GetBytes(sn);
@@ -73,7 +73,7 @@ namespace LQ_Optics_SDK
                     current = 1200;
                 byte[] outData = new byte[4];
                 outData[0] = 0x04;
-                outData[1] = 0x02;
+                outData[1] = ConstValue.SET_LaserCurrent;
                 outData[2] = Convert.ToByte(current / 256);
                 outData[3] = Convert.ToByte(current % 256);
                 if (cmd.EP1Write(outData))
@@ -89,8 +89,8 @@ namespace LQ_Optics_SDK
             {
                 System.Threading.Thread.Sleep(20);
                 byte[] outData = new byte[2];
-                outData[0] = 0x05;
-                outData[1] = 0x12;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.GET_BadPoint;
                 if (!(cmd.EP1Write(outData)))
                 {
                     return null;
@@ -106,8 +106,8 @@ namespace LQ_Optics_SDK
             {
                 System.Threading.Thread.Sleep(20);
                 byte[] outData = new byte[2];
-                outData[0] = 0x05;
-                outData[1] = 0x11;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.GET_FirmWareVersion;
                 if (!(cmd.EP1Write(outData)))
                 {
                     return null;
@@ -123,8 +123,8 @@ namespace LQ_Optics_SDK
             {
                 System.Threading.Thread.Sleep(20);
                 byte[] outData = new byte[2];
-                outData[0] = 0x05;
-                outData[1] = 0x05;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.GET_Wavelength;
                 if (!(cmd.EP1Write(outData)))
                 {
                     return null;
@@ -148,8 +148,8 @@ namespace LQ_Optics_SDK
             {
                 System.Threading.Thread.Sleep(20);
                 byte[] outData = new byte[2];
-                outData[0] = 0x05;
-                outData[1] = 0x0E;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.GET_NonlinearOrder;
                 if (!(cmd.EP1Write(outData)))
                 {
                     return null;
@@ -165,8 +165,8 @@ namespace LQ_Optics_SDK
             {
                 System.Threading.Thread.Sleep(20);
                 byte[] outData = new byte[2];
-                outData[0] = 0x05;
-                outData[1] = 0x0F;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.GET_PowerCalicoeff;
                 if (!(cmd.EP1Write(outData)))
                 {
                     return null;
@@ -182,8 +182,8 @@ namespace LQ_Optics_SDK
             {
                 System.Threading.Thread.Sleep(20);
                 byte[] outData = new byte[3];
-                outData[0] = 0x05;
-                outData[1] = 0x10;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.GET_Slit;
                 if (!(cmd.EP1Write(outData)))
                 {
                     return null;
@@ -231,7 +231,7 @@ namespace LQ_Optics_SDK
 
                 byte[] outData = new byte[4];
                 outData[0] = 0x04;
-                outData[1] = 0x01;
+                outData[1] = ConstValue.SET_LaserPower;
                 outData[2] = Convert.ToByte(power / 256);
                 outData[3] = Convert.ToByte(power % 256);
                 return cmd.EP1Write(outData);
@@ -250,7 +250,7 @@ namespace LQ_Optics_SDK
 
                 byte[] outData = new byte[4];
                 outData[0] = 0x04;
-                outData[1] = 0x03;
+                outData[1] = ConstValue.SET_Period;
                 outData[2] = Convert.ToByte(Period / 256);
                 outData[3] = Convert.ToByte(Period % 256);
                 return cmd.EP1Write(outData);
@@ -333,8 +333,8 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 int ii = 0;
                 byte[] outData = new byte[18];
-                outData[0] = 0x06;
-                outData[1] = 0x11;
+                outData[0] = ConstValue.SET;
+                outData[1] = ConstValue.SET_FirmwareVersion;
                 byte[] newSN = new byte[16];
                 int len = Math.Min(FirmwareVersion.Length, 16);
                 newSN = Encoding.ASCII.GetBytes(FirmwareVersion);
@@ -363,16 +363,16 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 var ret = new string[4];
                 byte[] outData = new byte[2];
-                outData[0] = 0x05;
-                outData[1] = 0x01;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_WaveLengthCoeff_0;
                 if (!(cmd.EP1Write(outData)))
                 {
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[0] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x02;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_WaveLengthCoeff_1;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -380,8 +380,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[1] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x03;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_WaveLengthCoeff_2;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -389,8 +389,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[2] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x04;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_WaveLengthCoeff_3;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -415,16 +415,16 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 var ret = new string[8];
                 byte[] outData = new byte[2];
-                outData[0] = 0x05;
-                outData[1] = 0x06;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_NonlinearCoeff_0;
                 if (!(cmd.EP1Write(outData)))
                 {
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[0] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x07;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_NonlinearCoeff_1;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -432,8 +432,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[1] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x08;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_NonlinearCoeff_2;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -441,8 +441,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[2] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x09;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_NonlinearCoeff_3;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -450,8 +450,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[3] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x0A;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_NonlinearCoeff_4;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -459,8 +459,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[4] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x0B;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_NonlinearCoeff_5;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -468,8 +468,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[5] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x0C;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_NonlinearCoeff_6;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -477,8 +477,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[6] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x0D;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_NonlinearCoeff_7;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -504,16 +504,16 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 var ret = new string[7];
                 byte[] outData = new byte[2];
-                outData[0] = 0x05;
-                outData[1] = 0x15;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_YCaliCoeff_0;
                 if (!(cmd.EP1Write(outData)))
                 {
                     return null;
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[0] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x16;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_YCaliCoeff_1;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -521,8 +521,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[1] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x17;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_YCaliCoeff_2;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -530,8 +530,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[2] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x18;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_YCaliCoeff_3;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -539,8 +539,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[3] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x19;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_YCaliCoeff_4;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -548,8 +548,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[4] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x1A;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_YCaliCoeff_5;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -557,8 +557,8 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(20);
                 ret[5] = (Utils.getString(cmd.EP1Read()));
-                outData[0] = 0x05;
-                outData[1] = 0x1B;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.Get_YCaliCoeff_6;
                 System.Threading.Thread.Sleep(20);
                 if (!(cmd.EP1Write(outData)))
                 {
@@ -584,8 +584,8 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 int ii = 0;
                 byte[] outData = new byte[18];
-                outData[0] = 0x06;
-                outData[1] = 0x10;
+                outData[0] = ConstValue.SET;
+                outData[1] = ConstValue.SET_Slit;
                 byte[] newslit = new byte[16];
                 int len = Math.Min(slit.Length, 16);
 
@@ -615,8 +615,8 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 int ii = 0;
                 byte[] outData = new byte[18];
-                outData[0] = 0x06;
-                outData[1] = 0x05;
+                outData[0] = ConstValue.SET;
+                outData[1] = ConstValue.SET_Wavelength;
                 byte[] newstring = new byte[16];
 
                 newstring = Encoding.ASCII.GetBytes(Laserwavelength);
@@ -646,8 +646,8 @@ namespace LQ_Optics_SDK
                 int ii = 0;
                 byte[] outData = new byte[18];
                 byte[] tempx = new byte[16];
-                outData[0] = 0x06;
-                outData[1] = 0x06;
+                outData[0] = ConstValue.SET;
+                outData[1] = ConstValue.Get_NonlinearCoeff_0;
                 for (int i = 0; i < NonLinearCalicoeff.Length; i++)
                 {
                     int j = 0;
@@ -688,8 +688,8 @@ namespace LQ_Optics_SDK
                 int ii = 0;
                 byte[] outData = new byte[18];
                 byte[] tempx = new byte[16];
-                outData[0] = 0x06;
-                outData[1] = 0x15;
+                outData[0] = ConstValue.SET;
+                outData[1] = ConstValue.Get_YCaliCoeff_0;
                 for (int i = 0; i < YCaliCoeff.Length; i++)
                 {
                     int j = 0;
@@ -730,8 +730,8 @@ namespace LQ_Optics_SDK
                 int ii = 0;
                 byte[] outData = new byte[18];
                 byte[] tempx = new byte[16];
-                outData[0] = 0x06;
-                outData[1] = 0x01;
+                outData[0] = ConstValue.SET;
+                outData[1] = ConstValue.Get_WaveLengthCoeff_0;
                 for (int i = 0; i < WavelengthCalicoeff.Length; i++)
                 {
                     int j = 0;
@@ -772,8 +772,8 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 int ii = 0;
                 byte[] outData = new byte[18];
-                outData[0] = 0x06;
-                outData[1] = 0x0E;
+                outData[0] = ConstValue.SET;
+                outData[1] = ConstValue.SET_NonlinearOrder;
                 byte[] tempx = new byte[16];
                 tempx = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
                 int len = tempx.Length;
@@ -804,8 +804,8 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 int ii = 0;
                 byte[] outData = new byte[18];
-                outData[0] = 0x06;
-                outData[1] = 0x12;
+                outData[0] = ConstValue.SET;
+                outData[1] = ConstValue.SET_BadPoint;
                 byte[] tempx = new byte[16];
                 tempx = Encoding.ASCII.GetBytes(BadPoint);
                 int len = Math.Min(tempx.Length, 16);
@@ -836,8 +836,8 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 int ii = 0;
                 byte[] outData = new byte[18];
-                outData[0] = 0x06;
-                outData[1] = 0x0F;
+                outData[0] = ConstValue.SET;
+                outData[1] = ConstValue.SET_PowerCalicoeff;
                 byte[] tempx = new byte[16];
                 tempx = Encoding.ASCII.GetBytes(PowerCalicoeff);
                 int len = Math.Min(tempx.Length, 16);
@@ -950,8 +950,8 @@ namespace LQ_Optics_SDK
             {
                 System.Threading.Thread.Sleep(20);
                 byte[] outData = new byte[2];
-                outData[0] = 0x05;
-                outData[1] = 0x13;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.GET_LaserState;
                 if (!(cmd.EP1Write(outData)))
                 {
                     return null;
@@ -978,7 +978,7 @@ namespace LQ_Optics_SDK
 
                 byte[] outData = new byte[4];
                 outData[0] = 0x04;
-                outData[1] = 0x04;
+                outData[1] = ConstValue.SET_TEC_Tempreture;
                 outData[2] = 0x00;
                 if (Temperature < 0)
                 {
@@ -1064,8 +1064,8 @@ namespace LQ_Optics_SDK
                 {
                     System.Threading.Thread.Sleep(20);
                     byte[] outData = new byte[4];
-                    outData[0] = 0x06;
-                    outData[1] = 0x14;
+                    outData[0] = ConstValue.SET;
+                    outData[1] = ConstValue.SET_IS_SUPPORTED_BORAD_CONTROL;
                     outData[2] = 0xA0;
                     outData[3] = (byte)(flag == 1 ? 0x11 : 0x00);
                     return cmd.EP1Write(outData);
@@ -1079,8 +1079,8 @@ namespace LQ_Optics_SDK
             {
                 System.Threading.Thread.Sleep(20);
                 byte[] outData = new byte[2];
-                outData[0] = 0x05;
-                outData[1] = 0x14;
+                outData[0] = ConstValue.GET;
+                outData[1] = ConstValue.GET_IS_SUPPORTED_BORAD_CONTROL;
                 string FirmwareVersion= getFirmwareVersion() ?? "";
                 if (!(cmd.EP1Write(outData)))
                 {

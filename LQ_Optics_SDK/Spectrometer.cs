@@ -49,8 +49,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(10);
                 int i = 0;
                 Byte[] cmds = new Byte[18];
-                cmds[0] = 0x06;
-                cmds[1] = 0x00;
+                cmds[0] = ConstValue.SET;
+                cmds[1] = ConstValue.SET_SerialNumber;
                 Byte[] bytes = new byte[16];
 
                 int length = Math.Min(sn.Length, 16);
@@ -94,7 +94,7 @@ namespace LQ_Optics_SDK
 
                 byte[] cmds = new byte[4];
                 cmds[0] = 0x04;
-                cmds[1] = 0x02;
+                cmds[1] = ConstValue.SET_LaserCurrent;
                 cmds[2] = Convert.ToByte(current / 256);
                 cmds[3] = Convert.ToByte(current % 256);
                 return cmd.EP1Write(cmds);
@@ -107,8 +107,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(10);
                 byte[] cmds = new byte[2];
-                cmds[0] = 0x05;
-                cmds[1] = 0x12;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.GET_BadPoint;
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
@@ -124,8 +124,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(10);
                 byte[] cmds = new byte[2];
-                cmds[0] = 0x05;
-                cmds[1] = 0x11;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.GET_FirmWareVersion;
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
@@ -141,8 +141,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(10);
                 byte[] cmds = new byte[2];
-                cmds[0] = 0x05;
-                cmds[1] = 0x05;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.GET_Wavelength;
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
@@ -166,8 +166,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(10);
                 byte[] cmds = new byte[2];
-                cmds[0] = 0x05;
-                cmds[1] = 0x0E;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.GET_NonlinearOrder;
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
@@ -183,8 +183,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(10);
                 byte[] cmds = new byte[2];
-                cmds[0] = 0x05;
-                cmds[1] = 0x0F;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.GET_PowerCalicoeff;
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
@@ -200,8 +200,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(10);
                 byte[] cmds = new byte[3];
-                cmds[0] = 0x05;
-                cmds[1] = 0x10;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.GET_Slit;
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
@@ -247,7 +247,7 @@ namespace LQ_Optics_SDK
 
                 byte[] cmds = new byte[4];
                 cmds[0] = 0x04;
-                cmds[1] = 0x01;
+                cmds[1] = ConstValue.SET_LaserPower;
                 cmds[2] = Convert.ToByte(power / 256);
                 cmds[3] = Convert.ToByte(power % 256);
                 return cmd.EP1Write(cmds);
@@ -263,7 +263,7 @@ namespace LQ_Optics_SDK
 
                 byte[] cmds = new byte[4];
                 cmds[0] = 0x04;
-                cmds[1] = 0x03;
+                cmds[1] = ConstValue.SET_Period;
                 cmds[2] = Convert.ToByte(Period / 256);
                 cmds[3] = Convert.ToByte(Period % 256);
                 return cmd.EP1Write(cmds);
@@ -290,7 +290,7 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(10);
                 int ints = Convert.ToInt32(time * integrationRatio);
                 byte[] cmds = new byte[5];
-                cmds[0] = 0x02;
+                cmds[0] = ConstValue.SET_INTEGRATION_TIME;
                 cmds[1] = Convert.ToByte(ints / 256 / 256 / 256 % 256);
                 cmds[2] = Convert.ToByte(ints / 256 / 256 % 256);
                 cmds[3] = Convert.ToByte(ints / 256 % 256);
@@ -304,7 +304,7 @@ namespace LQ_Optics_SDK
             lock (locker)
             {
                 byte[] cmds = new byte[1];
-                cmds[0] = 0x09;
+                cmds[0] = ConstValue.GET_SPECTRUMDATA;
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
@@ -457,8 +457,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(10);
                 int i = 0;
                 Byte[] cmds = new Byte[18];
-                cmds[0] = 0x06;
-                cmds[1] = 0x11;
+                cmds[0] = ConstValue.SET;
+                cmds[1] = ConstValue.SET_FirmwareVersion;
 
                 Byte[] bytes = new byte[16];
 
@@ -493,16 +493,16 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(10);
                 String[] coeffs = new String[4];
                 Byte[] cmds = new byte[2];
-                cmds[0] = 0x05;
-                cmds[1] = 0x01;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_WaveLengthCoeff_0;
                 if (!cmd.EP1Write(cmds))
                 {
                     return null;
                 }
                 Thread.Sleep(10);
                 coeffs[0] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x02;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_WaveLengthCoeff_1;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -510,8 +510,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[1] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x03;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_WaveLengthCoeff_2;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -519,8 +519,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[2] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x04;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_WaveLengthCoeff_3;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -547,16 +547,16 @@ namespace LQ_Optics_SDK
                 String[] coeffs = new String[8];
                 Byte[] cmds = new byte[2];
 
-                cmds[0] = 0x05;
-                cmds[1] = 0x06;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_NonlinearCoeff_0;
                 if (!cmd.EP1Write(cmds))
                 {
                     return null;
                 }
                 Thread.Sleep(10);
                 coeffs[0] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x07;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_NonlinearCoeff_1;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -564,8 +564,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[1] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x08;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_NonlinearCoeff_2;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -573,8 +573,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[2] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x09;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_NonlinearCoeff_3;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -582,8 +582,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[3] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x0A;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_NonlinearCoeff_4;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -591,8 +591,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[4] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x0B;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_NonlinearCoeff_5;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -600,8 +600,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[5] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x0C;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_NonlinearCoeff_6;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -609,8 +609,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[6] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x0D;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_NonlinearCoeff_7;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -637,16 +637,16 @@ namespace LQ_Optics_SDK
                 String[] coeffs = new String[7];
                 Byte[] cmds = new byte[2];
 
-                cmds[0] = 0x05;
-                cmds[1] = 0x15;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_YCaliCoeff_0;
                 if (!cmd.EP1Write(cmds))
                 {
                     return null;
                 }
                 Thread.Sleep(10);
                 coeffs[0] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x16;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_YCaliCoeff_1;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -654,8 +654,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[1] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x17;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_YCaliCoeff_2;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -663,8 +663,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[2] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x18;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_YCaliCoeff_3;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -672,8 +672,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[3] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x19;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_YCaliCoeff_4;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -681,8 +681,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[4] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x1A;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_YCaliCoeff_5;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -690,8 +690,8 @@ namespace LQ_Optics_SDK
                 }
                 Thread.Sleep(10);
                 coeffs[5] = Utils.getString(cmd.EP1Read());
-                cmds[0] = 0x05;
-                cmds[1] = 0x1B;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.Get_YCaliCoeff_6;
                 Thread.Sleep(10);
                 if (!cmd.EP1Write(cmds))
                 {
@@ -717,8 +717,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(10);
                 int i = 0;
                 Byte[] cmds = new Byte[18];
-                cmds[0] = 0x06;
-                cmds[1] = 0x10;
+                cmds[0] = ConstValue.SET;
+                cmds[1] = ConstValue.SET_Slit;
 
                 Byte[] bytes = new byte[16];
 
@@ -752,8 +752,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(10);
                 int i = 0;
                 Byte[] cmds = new Byte[18];
-                cmds[0] = 0x06;
-                cmds[1] = 0x05;
+                cmds[0] = ConstValue.SET;
+                cmds[1] = ConstValue.SET_Wavelength;
                 Byte[] bytes = new byte[16];
                 bytes = Encoding.ASCII.GetBytes(Laserwavelength);
 
@@ -785,8 +785,8 @@ namespace LQ_Optics_SDK
                 int paramsSetRecord = 0;
                 Byte[] cmds = new Byte[18];
                 Byte[] bytes = new byte[16];
-                cmds[0] = 0x06;
-                cmds[1] = 0x06;
+                cmds[0] = ConstValue.SET;
+                cmds[1] = ConstValue.Get_NonlinearCoeff_0;
                 for (int j = 0; j < NonLinearCalicoeff.Length; j++)
                 {
                     Thread.Sleep(10);
@@ -829,8 +829,8 @@ namespace LQ_Optics_SDK
                 int paramsSetRecord = 0;
                 Byte[] cmds = new Byte[18];
                 Byte[] bytes = new byte[16];
-                cmds[0] = 0x06;
-                cmds[1] = 0x15;
+                cmds[0] = ConstValue.SET;
+                cmds[1] = ConstValue.Get_YCaliCoeff_0;
                 for (int j = 0; j < YCaliCoeff.Length; j++)
                 {
 
@@ -873,8 +873,8 @@ namespace LQ_Optics_SDK
                 int paramsSetRecord = 0;
                 Byte[] cmds = new Byte[18];
                 Byte[] bytes = new byte[16];
-                cmds[0] = 0x06;
-                cmds[1] = 0x01;
+                cmds[0] = ConstValue.SET;
+                cmds[1] = ConstValue.Get_WaveLengthCoeff_0;
                 for (int j = 0; j < WavelengthCalicoeff.Length; j++)
                 {
                     Thread.Sleep(10);
@@ -916,8 +916,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(10);
                 int i = 0;
                 Byte[] cmds = new Byte[18];
-                cmds[0] = 0x06;
-                cmds[1] = 0x0E;
+                cmds[0] = ConstValue.SET;
+                cmds[1] = ConstValue.SET_NonlinearOrder;
                 Byte[] bytes = new byte[16];
 
                 bytes = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
@@ -951,8 +951,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(10);
                 int i = 0;
                 Byte[] cmds = new Byte[18];
-                cmds[0] = 0x06;
-                cmds[1] = 0x12;
+                cmds[0] = ConstValue.SET;
+                cmds[1] = ConstValue.SET_BadPoint;
 
                 Byte[] bytes = new byte[16];
 
@@ -988,8 +988,8 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(10);
                 int i = 0;
                 Byte[] cmds = new Byte[18];
-                cmds[0] = 0x06;
-                cmds[1] = 0x0F;
+                cmds[0] = ConstValue.SET;
+                cmds[1] = ConstValue.SET_PowerCalicoeff;
 
                 Byte[] bytes = new byte[16];
 
@@ -1091,8 +1091,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(10);
                 byte[] cmds = new byte[2];
-                cmds[0] = 0x05;
-                cmds[1] = 0x13;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.GET_LaserState;
                 if (cmd.EP1Write(cmds))
                 {
                     Thread.Sleep(10);
@@ -1117,7 +1117,7 @@ namespace LQ_Optics_SDK
                 }
                 byte[] cmds = new byte[4];
                 cmds[0] = 0x04;
-                cmds[1] = 0x04;
+                cmds[1] = ConstValue.SET_TEC_Tempreture;
                 cmds[2] = 0x00;
                 if (Temperature < 0)
                 {
@@ -1175,8 +1175,8 @@ namespace LQ_Optics_SDK
                 if (flag == 1 || flag == 0)
                 {
                     byte[] cmds = new byte[4];
-                    cmds[0] = 0x06;
-                    cmds[1] = 0x14;
+                    cmds[0] = ConstValue.SET;
+                    cmds[1] = ConstValue.SET_IS_SUPPORTED_BORAD_CONTROL;
                     cmds[2] = 0xA0;
                     cmds[3] = (byte)(flag == 1 ? 0x11 : 0x00);
                     return cmd.EP1Write(cmds);
@@ -1191,8 +1191,8 @@ namespace LQ_Optics_SDK
             {
                 Thread.Sleep(10);
                 byte[] cmds = new byte[2];
-                cmds[0] = 0x05;
-                cmds[1] = 0x14;
+                cmds[0] = ConstValue.GET;
+                cmds[1] = ConstValue.GET_IS_SUPPORTED_BORAD_CONTROL;
                 String fw = getFirmwareVersion() ?? "";
                 if (!cmd.EP1Write(cmds))
                 {
