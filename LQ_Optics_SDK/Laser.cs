@@ -39,10 +39,9 @@ namespace LQ_Optics_SDK
                 Byte[] instruction = new Byte[18];
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.SET_SerialNumber;
-                Byte[] sn_byte = new Byte[16];
                 int len = Math.Min(sn.Length, 16);
 
-                sn_byte = System.Text.Encoding.ASCII.GetBytes(sn);
+                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(sn);
                 for (i = 0; i < len; i++)
                 {
                     instruction[i + 2] = sn_byte[i];
@@ -483,10 +482,9 @@ namespace LQ_Optics_SDK
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.SET_FirmwareVersion;
 
-                Byte[] sn_byte = new Byte[16];
                 int len = Math.Min(FirmwareVersion.Length, 16);
 
-                sn_byte = System.Text.Encoding.ASCII.GetBytes(FirmwareVersion);
+                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(FirmwareVersion);
                 for (i = 0; i < len; i++)
                 {
                     instruction[i + 2] = sn_byte[i];
@@ -739,10 +737,9 @@ namespace LQ_Optics_SDK
                 Byte[] instruction = new Byte[18];
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.SET_Slit;
-                Byte[] sn_byte = new Byte[16];
                 int len = Math.Min(slit.Length, 16);
 
-                sn_byte = System.Text.Encoding.ASCII.GetBytes(slit);
+                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(slit);
                 for (i = 0; i < len; i++)
                 {
                     instruction[i + 2] = sn_byte[i];
@@ -771,9 +768,8 @@ namespace LQ_Optics_SDK
                 Byte[] instruction = new Byte[18];
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.SET_Wavelength;
-                Byte[] sn_byte = new Byte[16];
 
-                sn_byte = System.Text.Encoding.ASCII.GetBytes(Laserwavelength);
+                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(Laserwavelength);
                 int len = Math.Min(Laserwavelength.Length, 16);
                 for (i = 0; i < len; i++)
                 {
@@ -800,14 +796,13 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(20);
                 int i = 0;
                 Byte[] instruction = new Byte[18];
-                Byte[] sn_byte = new Byte[16];
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.Get_NonlinearCoeff_0;
 
                 for (int m = 0; m < NonLinearCalicoeff.Length; m++)
                 {
                     int l = 0;
-                    sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[m]));
+                    Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[m]));
                     int len = sn_byte.Length;
                     for (l = 0; l < len; l++)
                     {
@@ -842,14 +837,13 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(20);
                 int i = 0;
                 Byte[] instruction = new Byte[18];
-                Byte[] sn_byte = new Byte[16];
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.Get_WaveLengthCoeff_0;
 
                 for (int m = 0; m < WavelengthCalicoeff.Length; m++)
                 {
                     int l = 0;
-                    sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[m]));
+                    Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[m]));
                     int len = sn_byte.Length;
                     for (l = 0; l < len; l++)
                     {
@@ -887,8 +881,7 @@ namespace LQ_Optics_SDK
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.SET_NonlinearOrder;
 
-                Byte[] sn_byte = new Byte[16];
-                sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
+                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
                 int len = sn_byte.Length;
                 for (i = 0; i < len; i++)
                 {
@@ -918,8 +911,7 @@ namespace LQ_Optics_SDK
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.SET_BadPoint;
 
-                Byte[] sn_byte = new Byte[16];
-                sn_byte = System.Text.Encoding.ASCII.GetBytes(BadPoint);
+                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(BadPoint);
                 int len = Math.Min(sn_byte.Length, 16);
                 for (i = 0; i < len; i++)
                 {
@@ -946,14 +938,13 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(20);
                 int i = 0;
                 Byte[] instruction = new Byte[18];
-                Byte[] sn_byte = new Byte[16];
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.Get_YCaliCoeff_0;
 
                 for (int m = 0; m < YCaliCoeff.Length; m++)
                 {
                     int l = 0;
-                    sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[m]));
+                    Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[m]));
                     int len = sn_byte.Length;
                     for (l = 0; l < len; l++)
                     {
@@ -991,8 +982,7 @@ namespace LQ_Optics_SDK
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.SET_PowerCalicoeff;
 
-                Byte[] sn_byte = new Byte[16];
-                sn_byte = System.Text.Encoding.ASCII.GetBytes(PowerCalicoeff);
+                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(PowerCalicoeff);
                 int len = Math.Min(sn_byte.Length, 16);
                 for (i = 0; i < len; i++)
                 {

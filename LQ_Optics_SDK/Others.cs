@@ -34,9 +34,8 @@ namespace LQ_Optics_SDK
                 byte[] outData = new byte[18];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.SET_SerialNumber;
-                byte[] newSN = new byte[16];
                 int len = Math.Min(sn.Length, 16);
-                newSN = Encoding.ASCII.GetBytes(sn);
+                byte[] newSN = Encoding.ASCII.GetBytes(sn);
                 for (ii = 0; ii < len; ii++)
                 {
                     outData[ii + 2] = newSN[ii];
@@ -335,9 +334,8 @@ namespace LQ_Optics_SDK
                 byte[] outData = new byte[18];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.SET_FirmwareVersion;
-                byte[] newSN = new byte[16];
                 int len = Math.Min(FirmwareVersion.Length, 16);
-                newSN = Encoding.ASCII.GetBytes(FirmwareVersion);
+                byte[] newSN = Encoding.ASCII.GetBytes(FirmwareVersion);
                 for (ii = 0; ii < len; ii++)
                 {
                     outData[ii + 2] = newSN[ii];
@@ -586,10 +584,9 @@ namespace LQ_Optics_SDK
                 byte[] outData = new byte[18];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.SET_Slit;
-                byte[] newslit = new byte[16];
                 int len = Math.Min(slit.Length, 16);
 
-                newslit = Encoding.ASCII.GetBytes(slit);
+                byte[] newslit = Encoding.ASCII.GetBytes(slit);
                 for (ii = 0; ii < len; ii++)
                 {
                     outData[ii + 2] = newslit[ii];
@@ -617,9 +614,8 @@ namespace LQ_Optics_SDK
                 byte[] outData = new byte[18];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.SET_Wavelength;
-                byte[] newstring = new byte[16];
 
-                newstring = Encoding.ASCII.GetBytes(Laserwavelength);
+                byte[] newstring = Encoding.ASCII.GetBytes(Laserwavelength);
                 int len = Math.Min(Laserwavelength.Length, 16);
                 for (ii = 0; ii < len; ii++)
                 {
@@ -645,13 +641,12 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 int ii = 0;
                 byte[] outData = new byte[18];
-                byte[] tempx = new byte[16];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.Get_NonlinearCoeff_0;
                 for (int i = 0; i < NonLinearCalicoeff.Length; i++)
                 {
                     int j = 0;
-                    tempx = Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[i]));
+                    byte[] tempx = Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[i]));
                     int len = tempx.Length;
                     for (j = 0; j < len; j++)
                     {
@@ -687,13 +682,12 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 int ii = 0;
                 byte[] outData = new byte[18];
-                byte[] tempx = new byte[16];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.Get_YCaliCoeff_0;
                 for (int i = 0; i < YCaliCoeff.Length; i++)
                 {
                     int j = 0;
-                    tempx = Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[i]));
+                    byte[] tempx = Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[i]));
                     int len = tempx.Length;
                     for (j = 0; j < len; j++)
                     {
@@ -729,13 +723,12 @@ namespace LQ_Optics_SDK
                 System.Threading.Thread.Sleep(20);
                 int ii = 0;
                 byte[] outData = new byte[18];
-                byte[] tempx = new byte[16];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.Get_WaveLengthCoeff_0;
                 for (int i = 0; i < WavelengthCalicoeff.Length; i++)
                 {
                     int j = 0;
-                    tempx = Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[i]));
+                    byte[] tempx = Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[i]));
                     int len = tempx.Length;
                     for (j = 0; j < len; j++)
                     {
@@ -774,8 +767,7 @@ namespace LQ_Optics_SDK
                 byte[] outData = new byte[18];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.SET_NonlinearOrder;
-                byte[] tempx = new byte[16];
-                tempx = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
+                byte[] tempx = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
                 int len = tempx.Length;
                 for (ii = 0; ii < len; ii++)
                 {
@@ -806,8 +798,7 @@ namespace LQ_Optics_SDK
                 byte[] outData = new byte[18];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.SET_BadPoint;
-                byte[] tempx = new byte[16];
-                tempx = Encoding.ASCII.GetBytes(BadPoint);
+                byte[] tempx = Encoding.ASCII.GetBytes(BadPoint);
                 int len = Math.Min(tempx.Length, 16);
                 for (ii = 0; ii < len; ii++)
                 {
@@ -838,8 +829,7 @@ namespace LQ_Optics_SDK
                 byte[] outData = new byte[18];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.SET_PowerCalicoeff;
-                byte[] tempx = new byte[16];
-                tempx = Encoding.ASCII.GetBytes(PowerCalicoeff);
+                byte[] tempx = Encoding.ASCII.GetBytes(PowerCalicoeff);
                 int len = Math.Min(tempx.Length, 16);
                 for (ii = 0; ii < len; ii++)
                 {

@@ -45,9 +45,8 @@ namespace LQ_Optics_SDK
                 buf[0] = ConstValue.SET;
                 buf[1] = ConstValue.SET_SerialNumber;
 
-                byte[] sb = new byte[16];
                 int length = Math.Min(sn.Length, 16);
-                sb = Encoding.ASCII.GetBytes(sn);
+                byte[] sb = Encoding.ASCII.GetBytes(sn);
                 for (i = 0; i < length; i++)
                 {
                     buf[i + 2] = sb[i];
@@ -501,10 +500,9 @@ namespace LQ_Optics_SDK
                 buf[0] = ConstValue.SET;
                 buf[1] = ConstValue.SET_FirmwareVersion;
 
-                byte[] sb = new byte[16];
                 int length = Math.Min(FirmwareVersion.Length, 16);
 
-                sb = Encoding.ASCII.GetBytes(FirmwareVersion);
+                byte[] sb = Encoding.ASCII.GetBytes(FirmwareVersion);
 
                 for (i = 0; i < length; i++)
                 {
@@ -779,10 +777,9 @@ namespace LQ_Optics_SDK
                 buf[0] = ConstValue.SET;
                 buf[1] = ConstValue.SET_Slit;
 
-                byte[] sb = new byte[16];
                 int length = Math.Min(slit.Length, 16);
 
-                sb = Encoding.ASCII.GetBytes(slit);
+                byte[] sb = Encoding.ASCII.GetBytes(slit);
 
                 for (i = 0; i < length; i++)
                 {
@@ -814,8 +811,7 @@ namespace LQ_Optics_SDK
                 buf[0] = ConstValue.SET;
                 buf[1] = ConstValue.SET_Wavelength;
 
-                byte[] sb = new byte[16];
-                sb = Encoding.ASCII.GetBytes(Laserwavelength);
+                byte[] sb = Encoding.ASCII.GetBytes(Laserwavelength);
                 int length = Math.Min(Laserwavelength.Length, 16);
                 for (i = 0; i < length; i++)
                 {
@@ -842,7 +838,6 @@ namespace LQ_Optics_SDK
             {
                 int flag = 0;
                 byte[] buf = new byte[18];
-                byte[] sb = new byte[16];
                 buf[0] = ConstValue.SET;
                 buf[1] = ConstValue.Get_NonlinearCoeff_0;
 
@@ -851,7 +846,7 @@ namespace LQ_Optics_SDK
                 {
                     System.Threading.Thread.Sleep(10);
                     int i = 0;
-                    sb = Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[cnt]));
+                    byte[] sb = Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[cnt]));
                     int length = sb.Length;
                     for (i = 0; i < length; i++)
                     {
@@ -884,7 +879,6 @@ namespace LQ_Optics_SDK
             {
                 int flag = 0;
                 byte[] buf = new byte[18];
-                byte[] sb = new byte[16];
                 buf[0] = ConstValue.SET;
                 buf[1] = ConstValue.Get_YCaliCoeff_0;
 
@@ -893,7 +887,7 @@ namespace LQ_Optics_SDK
                 {
                     System.Threading.Thread.Sleep(10);
                     int i = 0;
-                    sb = Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[cnt]));
+                    byte[] sb = Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[cnt]));
                     int length = sb.Length;
                     for (i = 0; i < length; i++)
                     {
@@ -926,7 +920,6 @@ namespace LQ_Optics_SDK
             {
                 int flag = 0;
                 byte[] buf = new byte[18];
-                byte[] sb = new byte[16];
                 buf[0] = ConstValue.SET;
                 buf[1] = ConstValue.Get_WaveLengthCoeff_0;
 
@@ -935,7 +928,7 @@ namespace LQ_Optics_SDK
                 {
                     System.Threading.Thread.Sleep(10);
                     int i = 0;
-                    sb = Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[cnt]));
+                    byte[] sb = Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[cnt]));
                     int length = sb.Length;
                     for (i = 0; i < length; i++)
                     {
@@ -972,8 +965,7 @@ namespace LQ_Optics_SDK
                 buf[0] = ConstValue.SET;
                 buf[1] = ConstValue.SET_NonlinearOrder;
 
-                byte[] sb = new byte[16];
-                sb = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
+                byte[] sb = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
                 int length = sb.Length;
                 for (i = 0; i < length; i++)
                 {
@@ -1004,8 +996,7 @@ namespace LQ_Optics_SDK
                 buf[0] = ConstValue.SET;
                 buf[1] = ConstValue.SET_BadPoint;
 
-                byte[] sb = new byte[16];
-                sb = Encoding.ASCII.GetBytes(BadPoint);
+                byte[] sb = Encoding.ASCII.GetBytes(BadPoint);
                 int length = Math.Min(sb.Length, 16);
                 for (i = 0; i < length; i++)
                 {
@@ -1036,8 +1027,7 @@ namespace LQ_Optics_SDK
                 buf[0] = ConstValue.SET;
                 buf[1] = ConstValue.SET_PowerCalicoeff;
 
-                byte[] sb = new byte[16];
-                sb = Encoding.ASCII.GetBytes(PowerCalicoeff);
+                byte[] sb = Encoding.ASCII.GetBytes(PowerCalicoeff);
                 int length = Math.Min(sb.Length, 16);
                 for (i = 0; i < length; i++)
                 {

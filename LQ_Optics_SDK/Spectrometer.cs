@@ -51,11 +51,10 @@ namespace LQ_Optics_SDK
                 Byte[] cmds = new Byte[18];
                 cmds[0] = ConstValue.SET;
                 cmds[1] = ConstValue.SET_SerialNumber;
-                Byte[] bytes = new byte[16];
 
                 int length = Math.Min(sn.Length, 16);
 
-                bytes = Encoding.ASCII.GetBytes(sn);
+                Byte[] bytes = Encoding.ASCII.GetBytes(sn);
                 i = 0;
                 for (; i < length; i++)
                 {
@@ -460,11 +459,10 @@ namespace LQ_Optics_SDK
                 cmds[0] = ConstValue.SET;
                 cmds[1] = ConstValue.SET_FirmwareVersion;
 
-                Byte[] bytes = new byte[16];
 
                 int length = Math.Min(FirmwareVersion.Length, 16);
 
-                bytes = Encoding.ASCII.GetBytes(FirmwareVersion);
+                Byte[] bytes = Encoding.ASCII.GetBytes(FirmwareVersion);
                 i = 0;
                 for (; i < length; i++)
                 {
@@ -720,11 +718,10 @@ namespace LQ_Optics_SDK
                 cmds[0] = ConstValue.SET;
                 cmds[1] = ConstValue.SET_Slit;
 
-                Byte[] bytes = new byte[16];
 
                 int length = Math.Min(slit.Length, 16);
 
-                bytes = Encoding.ASCII.GetBytes(slit);
+                Byte[] bytes = Encoding.ASCII.GetBytes(slit);
                 i = 0;
                 for (; i < length; i++)
                 {
@@ -754,8 +751,7 @@ namespace LQ_Optics_SDK
                 Byte[] cmds = new Byte[18];
                 cmds[0] = ConstValue.SET;
                 cmds[1] = ConstValue.SET_Wavelength;
-                Byte[] bytes = new byte[16];
-                bytes = Encoding.ASCII.GetBytes(Laserwavelength);
+                Byte[] bytes = Encoding.ASCII.GetBytes(Laserwavelength);
 
                 int length = Math.Min(Laserwavelength.Length, 16);
 
@@ -784,7 +780,6 @@ namespace LQ_Optics_SDK
             {
                 int paramsSetRecord = 0;
                 Byte[] cmds = new Byte[18];
-                Byte[] bytes = new byte[16];
                 cmds[0] = ConstValue.SET;
                 cmds[1] = ConstValue.Get_NonlinearCoeff_0;
                 for (int j = 0; j < NonLinearCalicoeff.Length; j++)
@@ -792,7 +787,7 @@ namespace LQ_Optics_SDK
                     Thread.Sleep(10);
                     int i = 0;
 
-                    bytes = Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[j]));
+                    Byte[] bytes = Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[j]));
 
                     int length = bytes.Length;
 
@@ -828,7 +823,6 @@ namespace LQ_Optics_SDK
                 Thread.Sleep(20);
                 int paramsSetRecord = 0;
                 Byte[] cmds = new Byte[18];
-                Byte[] bytes = new byte[16];
                 cmds[0] = ConstValue.SET;
                 cmds[1] = ConstValue.Get_YCaliCoeff_0;
                 for (int j = 0; j < YCaliCoeff.Length; j++)
@@ -836,7 +830,7 @@ namespace LQ_Optics_SDK
 
                     int i = 0;
 
-                    bytes = Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[j]));
+                    Byte[] bytes = Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[j]));
 
                     int length = bytes.Length;
 
@@ -872,7 +866,6 @@ namespace LQ_Optics_SDK
             {
                 int paramsSetRecord = 0;
                 Byte[] cmds = new Byte[18];
-                Byte[] bytes = new byte[16];
                 cmds[0] = ConstValue.SET;
                 cmds[1] = ConstValue.Get_WaveLengthCoeff_0;
                 for (int j = 0; j < WavelengthCalicoeff.Length; j++)
@@ -880,7 +873,7 @@ namespace LQ_Optics_SDK
                     Thread.Sleep(10);
                     int i = 0;
 
-                    bytes = Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[j]));
+                    Byte[] bytes = Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[j]));
 
                     int length = bytes.Length;
 
@@ -918,9 +911,8 @@ namespace LQ_Optics_SDK
                 Byte[] cmds = new Byte[18];
                 cmds[0] = ConstValue.SET;
                 cmds[1] = ConstValue.SET_NonlinearOrder;
-                Byte[] bytes = new byte[16];
 
-                bytes = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
+                Byte[] bytes = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
 
                 int length = bytes.Length;
 
@@ -954,9 +946,8 @@ namespace LQ_Optics_SDK
                 cmds[0] = ConstValue.SET;
                 cmds[1] = ConstValue.SET_BadPoint;
 
-                Byte[] bytes = new byte[16];
 
-                bytes = Encoding.ASCII.GetBytes(BadPoint);
+                Byte[] bytes = Encoding.ASCII.GetBytes(BadPoint);
 
                 int length = Math.Min(bytes.Length, 16);
 
@@ -991,9 +982,8 @@ namespace LQ_Optics_SDK
                 cmds[0] = ConstValue.SET;
                 cmds[1] = ConstValue.SET_PowerCalicoeff;
 
-                Byte[] bytes = new byte[16];
 
-                bytes = Encoding.ASCII.GetBytes(PowerCalicoeff);
+                Byte[] bytes = Encoding.ASCII.GetBytes(PowerCalicoeff);
 
                 int length = Math.Min(bytes.Length, 16);
 
