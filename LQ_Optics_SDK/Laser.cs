@@ -484,10 +484,10 @@ namespace LQ_Optics_SDK
 
                 int len = Math.Min(FirmwareVersion.Length, 16);
 
-                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(FirmwareVersion);
+                Byte[] bytes = System.Text.Encoding.ASCII.GetBytes(FirmwareVersion);
                 for (i = 0; i < len; i++)
                 {
-                    instruction[i + 2] = sn_byte[i];
+                    instruction[i + 2] = bytes[i];
                 }
                 i += 2;
                 for (; i < 18; i++)
@@ -739,10 +739,10 @@ namespace LQ_Optics_SDK
                 instruction[1] = ConstValue.SET_Slit;
                 int len = Math.Min(slit.Length, 16);
 
-                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(slit);
+                Byte[] bytes = System.Text.Encoding.ASCII.GetBytes(slit);
                 for (i = 0; i < len; i++)
                 {
-                    instruction[i + 2] = sn_byte[i];
+                    instruction[i + 2] = bytes[i];
                 }
                 i += 2;
                 for (; i < 18; i++)
@@ -769,11 +769,11 @@ namespace LQ_Optics_SDK
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.SET_Wavelength;
 
-                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(Laserwavelength);
+                Byte[] bytes = System.Text.Encoding.ASCII.GetBytes(Laserwavelength);
                 int len = Math.Min(Laserwavelength.Length, 16);
                 for (i = 0; i < len; i++)
                 {
-                    instruction[i + 2] = sn_byte[i];
+                    instruction[i + 2] = bytes[i];
                 }
                 i += 2;
                 for (; i < 18; i++)
@@ -802,11 +802,11 @@ namespace LQ_Optics_SDK
                 for (int m = 0; m < NonLinearCalicoeff.Length; m++)
                 {
                     int l = 0;
-                    Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[m]));
-                    int len = sn_byte.Length;
+                    Byte[] bytes = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[m]));
+                    int len = bytes.Length;
                     for (l = 0; l < len; l++)
                     {
-                        instruction[l + 2] = sn_byte[l];
+                        instruction[l + 2] = bytes[l];
                     }
                     l += 2;
                     for (; l < 18; l++)
@@ -843,11 +843,11 @@ namespace LQ_Optics_SDK
                 for (int m = 0; m < WavelengthCalicoeff.Length; m++)
                 {
                     int l = 0;
-                    Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[m]));
-                    int len = sn_byte.Length;
+                    Byte[] bytes = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[m]));
+                    int len = bytes.Length;
                     for (l = 0; l < len; l++)
                     {
-                        instruction[l + 2] = sn_byte[l];
+                        instruction[l + 2] = bytes[l];
                     }
                     l += 2;
                     for (; l < 18; l++)
@@ -881,11 +881,11 @@ namespace LQ_Optics_SDK
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.SET_NonlinearOrder;
 
-                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
-                int len = sn_byte.Length;
+                Byte[] bytes = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
+                int len = bytes.Length;
                 for (i = 0; i < len; i++)
                 {
-                    instruction[i + 2] = sn_byte[i];
+                    instruction[i + 2] = bytes[i];
                 }
                 i += 2;
                 for (; i < 18; i++)
@@ -911,11 +911,11 @@ namespace LQ_Optics_SDK
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.SET_BadPoint;
 
-                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(BadPoint);
-                int len = Math.Min(sn_byte.Length, 16);
+                Byte[] bytes = System.Text.Encoding.ASCII.GetBytes(BadPoint);
+                int len = Math.Min(bytes.Length, 16);
                 for (i = 0; i < len; i++)
                 {
-                    instruction[i + 2] = sn_byte[i];
+                    instruction[i + 2] = bytes[i];
                 }
                 i += 2;
                 for (; i < 18; i++)
@@ -944,11 +944,11 @@ namespace LQ_Optics_SDK
                 for (int m = 0; m < YCaliCoeff.Length; m++)
                 {
                     int l = 0;
-                    Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[m]));
-                    int len = sn_byte.Length;
+                    Byte[] bytes = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[m]));
+                    int len = bytes.Length;
                     for (l = 0; l < len; l++)
                     {
-                        instruction[l + 2] = sn_byte[l];
+                        instruction[l + 2] = bytes[l];
                     }
                     l += 2;
                     for (; l < 18; l++)
@@ -982,11 +982,11 @@ namespace LQ_Optics_SDK
                 instruction[0] = ConstValue.SET;
                 instruction[1] = ConstValue.SET_PowerCalicoeff;
 
-                Byte[] sn_byte = System.Text.Encoding.ASCII.GetBytes(PowerCalicoeff);
-                int len = Math.Min(sn_byte.Length, 16);
+                Byte[] bytes = System.Text.Encoding.ASCII.GetBytes(PowerCalicoeff);
+                int len = Math.Min(bytes.Length, 16);
                 for (i = 0; i < len; i++)
                 {
-                    instruction[i + 2] = sn_byte[i];
+                    instruction[i + 2] = bytes[i];
                 }
                 i += 2;
                 for (; i < 18; i++)

@@ -335,10 +335,10 @@ namespace LQ_Optics_SDK
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.SET_FirmwareVersion;
                 int len = Math.Min(FirmwareVersion.Length, 16);
-                byte[] newSN = Encoding.ASCII.GetBytes(FirmwareVersion);
+                byte[] newVersion = Encoding.ASCII.GetBytes(FirmwareVersion);
                 for (ii = 0; ii < len; ii++)
                 {
-                    outData[ii + 2] = newSN[ii];
+                    outData[ii + 2] = newVersion[ii];
                 }
                 ii += 2;
                 for (; ii < 18; ii++)
