@@ -108,8 +108,7 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(10);
 
-                byte[] recev = this.cmd.EP1Read();
-                return Utils.getString(recev);
+                return Utils.getString(this.cmd.EP1Read());
             }
         }
 
@@ -131,8 +130,7 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(10);
 
-                byte[] recev = this.cmd.EP1Read();
-                return Utils.getString(recev);
+                return Utils.getString(this.cmd.EP1Read());
             }
         }
 
@@ -154,8 +152,7 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(10);
 
-                byte[] recev = this.cmd.EP1Read();
-                return Utils.getString(recev);
+                return Utils.getString(this.cmd.EP1Read());
             }
         }
 
@@ -187,8 +184,7 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(10);
 
-                byte[] recev = this.cmd.EP1Read();
-                return Utils.getString(recev);
+                return Utils.getString(this.cmd.EP1Read());
             }
         }
 
@@ -210,8 +206,7 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(10);
 
-                byte[] recev = this.cmd.EP1Read();
-                return Utils.getString(recev);
+                return Utils.getString(this.cmd.EP1Read());
             }
         }
 
@@ -233,8 +228,7 @@ namespace LQ_Optics_SDK
                 }
                 System.Threading.Thread.Sleep(10);
 
-                byte[] recev = this.cmd.EP1Read();
-                return Utils.getString(recev);
+                return Utils.getString(this.cmd.EP1Read());
 
             }
         }
