@@ -646,11 +646,11 @@ namespace LQ_Optics_SDK
                 for (int i = 0; i < NonLinearCalicoeff.Length; i++)
                 {
                     int j = 0;
-                    byte[] tempx = Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[i]));
-                    int len = tempx.Length;
+                    byte[] bytes = Encoding.ASCII.GetBytes(Utils.formatLength(NonLinearCalicoeff[i]));
+                    int len = bytes.Length;
                     for (j = 0; j < len; j++)
                     {
-                        outData[j + 2] = tempx[j];
+                        outData[j + 2] = bytes[j];
                     }
                     j += 2;
                     for (; j < 18; j++)
@@ -687,11 +687,11 @@ namespace LQ_Optics_SDK
                 for (int i = 0; i < YCaliCoeff.Length; i++)
                 {
                     int j = 0;
-                    byte[] tempx = Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[i]));
-                    int len = tempx.Length;
+                    byte[] bytes = Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[i]));
+                    int len = bytes.Length;
                     for (j = 0; j < len; j++)
                     {
-                        outData[j + 2] = tempx[j];
+                        outData[j + 2] = bytes[j];
                     }
                     j += 2;
                     for (; j < 18; j++)
@@ -728,11 +728,11 @@ namespace LQ_Optics_SDK
                 for (int i = 0; i < WavelengthCalicoeff.Length; i++)
                 {
                     int j = 0;
-                    byte[] tempx = Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[i]));
-                    int len = tempx.Length;
+                    byte[] bytes = Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[i]));
+                    int len = bytes.Length;
                     for (j = 0; j < len; j++)
                     {
-                        outData[j + 2] = tempx[j];
+                        outData[j + 2] = bytes[j];
                     }
                     j += 2;
                     for (; j < 18; j++)
@@ -767,11 +767,11 @@ namespace LQ_Optics_SDK
                 byte[] outData = new byte[18];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.SET_NonlinearOrder;
-                byte[] tempx = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
-                int len = tempx.Length;
+                byte[] bytes = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
+                int len = bytes.Length;
                 for (ii = 0; ii < len; ii++)
                 {
-                    outData[ii + 2] = tempx[ii];
+                    outData[ii + 2] = bytes[ii];
                 }
                 ii += 2;
                 for (; ii < 18; ii++)
@@ -798,11 +798,11 @@ namespace LQ_Optics_SDK
                 byte[] outData = new byte[18];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.SET_BadPoint;
-                byte[] tempx = Encoding.ASCII.GetBytes(BadPoint);
-                int len = Math.Min(tempx.Length, 16);
+                byte[] bytes = Encoding.ASCII.GetBytes(BadPoint);
+                int len = Math.Min(bytes.Length, 16);
                 for (ii = 0; ii < len; ii++)
                 {
-                    outData[ii + 2] = tempx[ii];
+                    outData[ii + 2] = bytes[ii];
                 }
                 ii += 2;
                 for (; ii < 18; ii++)
@@ -829,11 +829,11 @@ namespace LQ_Optics_SDK
                 byte[] outData = new byte[18];
                 outData[0] = ConstValue.SET;
                 outData[1] = ConstValue.SET_PowerCalicoeff;
-                byte[] tempx = Encoding.ASCII.GetBytes(PowerCalicoeff);
-                int len = Math.Min(tempx.Length, 16);
+                byte[] bytes = Encoding.ASCII.GetBytes(PowerCalicoeff);
+                int len = Math.Min(bytes.Length, 16);
                 for (ii = 0; ii < len; ii++)
                 {
-                    outData[ii + 2] = tempx[ii];
+                    outData[ii + 2] = bytes[ii];
                 }
                 ii += 2;
                 for (; ii < 18; ii++)

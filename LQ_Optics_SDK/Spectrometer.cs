@@ -1189,12 +1189,12 @@ namespace LQ_Optics_SDK
                     return 2;
                 }
                 Thread.Sleep(10);
-                Byte[] tempcmds = cmd.EP1Read();
-                if (tempcmds != null && tempcmds[0] == 0xA0 && tempcmds[1] == 0x11)
+                Byte[] data = cmd.EP1Read();
+                if (data != null && data[0] == 0xA0 && data[1] == 0x11)
                 {
                     return 1;
                 }
-                else if (tempcmds != null && tempcmds[0] == 0xA0 && tempcmds[1] == 0x00)
+                else if (data != null && data[0] == 0xA0 && data[1] == 0x00)
                 {
                     return 0;
                 }
