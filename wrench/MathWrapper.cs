@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using pelvavia.math;
+using wrench.math;
 using wrench.utils;
 using TestDll;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using pelvavia.math;
+using wrench.math;
 using TestDll;
 using wrench.utils;
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace pelvavia.math
+namespace wrench.math
 {
     /// <summary>
     /// Book: Numerical Recipes in C

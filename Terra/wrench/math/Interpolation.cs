@@ -1,6 +1,6 @@
 using System;
 
-namespace pelvavia.math {
+namespace wrench.math {
     internal class Interpolation {
         private int n;
         private double[] xs;
