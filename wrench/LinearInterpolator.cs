@@ -19,7 +19,7 @@ namespace wrench
             this.jsav = 0;
             this.cor = 0;
             this.xx = xValues;
-            this.dj = Math.Min(1, (int)Math.Pow((double)n, 0.25));
+            this.dj = Math.Min(1, (int)Math.Pow(n, 0.25));
         }
 
         private double rawInterpolate(int j, double x)

@@ -64,14 +64,14 @@ namespace wrench {
             double[] a = new double[(this.n - 1) * 2 + 1];
             for (int i = 0; i < a.Length; i++) {
                 for (int j = 0; j < this.x.Length; j++) {
-                    a[i] = a[i] + (Math.Pow(this.x[j], (double)i) * this.weight[j]);
+                    a[i] = a[i] + (Math.Pow(this.x[j], i) * this.weight[j]);
                 }
             }
 
             double[] b = new double[this.n];
             for (int i = 0; i < b.Length; i++) {
                 for (int j = 0; j < this.x.Length; j++) {
-                    b[i] = b[i] + (Math.Pow(this.x[j], (double)i) * this.y[j] * this.weight[j]);
+                    b[i] = b[i] + (Math.Pow(this.x[j], i) * this.y[j] * this.weight[j]);
                 }
             }
 

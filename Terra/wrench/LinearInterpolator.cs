@@ -153,7 +153,7 @@ namespace wrench
 				ye[j] = ho * den;
 				yd[j] = hp * den;
 			}
-			if (sub < 0.5 * ((double)len - i + 1)) {
+			if (sub < 0.5 * (len - i + 1)) {
 				temp_y = temp_y + ye[sub];
 			} else {
 				sub--;
