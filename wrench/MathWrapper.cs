@@ -713,7 +713,6 @@ namespace wrench
 
             double dX, dY; // delta x, delta y for lagrangian polynomial
             double f; // lagrangian denominator storage
-            double dXamZ; // x - z value of distance
             double fDistOld = Double.MaxValue;
             double fDist;
 

@@ -32,8 +32,7 @@ namespace wrench
 	/// @return 光度等
 	public double getInterpolateValue(double x) {
 		int j = cor != 0 ? hunt(x) : locate(x);
-		double getY = rawInterpolate(j, x);
-		return getY;
+		return rawInterpolate(j, x);
 	}
 
 	private int locate(double x) {

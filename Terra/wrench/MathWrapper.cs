@@ -591,8 +591,7 @@ namespace wrench
                 return spectrum;
             }
             FluorescenceRemover remover = new FluorescenceRemover(order, spectrum);
-            double[] arr = remover.removeFlu();
-            return arr;
+            return remover.removeFlu();
         }
 
         /// <summary>
@@ -781,8 +780,6 @@ namespace wrench
             int pos = 0;  // 关键位置
             int n = x.Length;
 
-            double[] w = new double[n];
-            double[] v = new double[n];
             double[] c = new double[n];
             double[] d = new double[n];
             double min = double.MaxValue;
@@ -814,7 +811,7 @@ namespace wrench
                         return double.NaN;
                     }
 
-                    double tmp = (c[j + 1] - d[j]) / div; ;
+                    double tmp = (c[j + 1] - d[j]) / div;
                     c[j] = ho * tmp;
                     d[j] = hp * tmp;
                 }
@@ -1029,9 +1026,8 @@ namespace wrench
             Interpolation interpolation = new Interpolation(waveNumber, sampleArr);
             List<double> cubicPeaksList = new List<double>();
 
-            int peak = peakIndex;
-            int lowIndex = Math.Max((peak - 4), 0);
-            int highIndex = Math.Min((peak + 4), waveNumber.Length - 1);
+            int lowIndex = Math.Max((peakIndex - 4), 0);
+            int highIndex = Math.Min((peakIndex + 4), waveNumber.Length - 1);
             for (int step = lowIndex; step <= highIndex; step++)
             {
                 cubicPeaksList.Add(waveNumber[step]);
