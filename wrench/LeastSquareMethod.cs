@@ -148,8 +148,8 @@ namespace wrench
             double[] b1 = new double[n];
 
             // find a not zero element in a
-            int kkk = -1;
-            int lll = -1;
+            int pivotRow = -1;
+            int pivotCol = -1;
 
             for (int kk = 0; kk <= n; kk++)
             {
@@ -157,40 +157,40 @@ namespace wrench
                 {
                     if (a[kk, ll] != 0.0)
                     {
-                        lll = ll;
+                        pivotCol = ll;
                         break;
                     }
                 }
-                if (lll != -1)
+                if (pivotCol != -1)
                 {
-                    kkk = kk;
+                    pivotRow = kk;
                     break;
                 }
             }
 
-            if (kkk == -1)
+            if (pivotRow == -1)
             {
                 return null;
             }
 
-            // kkk is not rows to use, lll is not cols to use
+            // pivotRow is not rows to use, pivotCol is not cols to use
             int ak = 0;
             for (int k = 0; k <= n; k++)
             {
-                if (k == kkk)
+                if (k == pivotRow)
                 {
                     continue;
                 }
-                b1[ak] = b[k] * a[kkk, lll] - b[kkk] * a[k, lll];
+                b1[ak] = b[k] * a[pivotRow, pivotCol] - b[pivotRow] * a[k, pivotCol];
 
                 int al = 0;
                 for (int l = 0; l <= n; l++)
                 {
-                    if (l == lll)
+                    if (l == pivotCol)
                     {
                         continue;
                     }
-                    a1[ak, al] = a[k, l] * a[kkk, lll] - a[kkk, l] * a[k, lll];
+                    a1[ak, al] = a[k, l] * a[pivotRow, pivotCol] - a[pivotRow, l] * a[k, pivotCol];
                     al = al + 1;
                 }
                 ak = ak + 1;
@@ -202,21 +202,21 @@ namespace wrench
                 return null;
             }
 
-            double x3 = b[kkk];
+            double x3 = b[pivotRow];
 
             ak = 0;
             for (int k = 0; k <= n; k++)
             {
-                if (k == lll)
+                if (k == pivotCol)
                 {
                     continue;
                 }
-                x3 = x3 - a[kkk, k] * x1[ak];
+                x3 = x3 - a[pivotRow, k] * x1[ak];
                 x[k] = x1[ak];
                 ak++;
             }
 
-            x[lll] = x3 / a[kkk, lll];
+            x[pivotCol] = x3 / a[pivotRow, pivotCol];
             return x;
         }
     }

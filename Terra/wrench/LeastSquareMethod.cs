@@ -27,23 +27,23 @@ namespace wrench {
         }
 
         public double getR() {
-            double xx = 0.0;
-            double x1 = 0.0;
-            double y1 = 0.0;
-            double yy = 0.0;
-            double xy = 0.0;
+            double sumX2 = 0.0;
+            double sumX = 0.0;
+            double sumY = 0.0;
+            double sumY2 = 0.0;
+            double sumXY = 0.0;
             for (int i = 0; i < this.y.Length; i++) {
-                xx += Math.Pow(this.x[i], 2.0);
-                x1 += this.x[i];
-                y1 += this.y[i];
-                xy += this.x[i] * this.y[i];
-                yy += Math.Pow(this.y[i], 2.0);
+                sumX2 += Math.Pow(this.x[i], 2.0);
+                sumX += this.x[i];
+                sumY += this.y[i];
+                sumXY += this.x[i] * this.y[i];
+                sumY2 += Math.Pow(this.y[i], 2.0);
             }
-            double x12 = Math.Pow(x1, 2.0);
-            double y12 = Math.Pow(y1, 2.0);
+            double sumX_2 = Math.Pow(sumX, 2.0);
+            double sumY_2 = Math.Pow(sumY, 2.0);
 
             int count = this.y.Length;
-            return (count * xy - x1 * y1) / (Math.Sqrt(count * xx - x12) * Math.Sqrt(count * yy - y12));
+            return (count * sumXY - sumX * sumY) / (Math.Sqrt(count * sumX2 - sumX_2) * Math.Sqrt(count * sumY2 - sumY_2));
         }
 
         public double[] getCoefficient() {
@@ -105,36 +105,36 @@ namespace wrench {
             double[,] a1 = new double[arrayNumMinus1, arrayNumMinus1];
             double[] b1 = new double[arrayNumMinus1];
 
-            int line = -1;
-            int row = -1;
+            int pivotRow = -1;
+            int pivotCol = -1;
             for (int i = 0; i <= arrayNumMinus1; i++) {
                 for (int j = 0; j <= arrayNumMinus1; j++) {
                     if (a[i, j] != 0) {
-                        row = j;
+                        pivotCol = j;
                         break;
                     }
                 }
-                if (row != -1) {
-                    line = i;
+                if (pivotCol != -1) {
+                    pivotRow = i;
                     break;
                 }
             }
 
-            if (line == -1) {
+            if (pivotRow == -1) {
                 return null;
             }
 
             int i1 = 0;
             for (int i = 0; i <= arrayNumMinus1; i++) {
-                if (i == line) continue;
+                if (i == pivotRow) continue;
 
-                b1[i1] = b[i] * a[line, row] - b[line] * a[i, row];
+                b1[i1] = b[i] * a[pivotRow, pivotCol] - b[pivotRow] * a[i, pivotCol];
 
                 int j1 = 0;
                 for (int j = 0; j <= arrayNumMinus1; j++) {
-                    if (j == row) continue;
+                    if (j == pivotCol) continue;
 
-                    a1[i1, j1] = a[i, j] * a[line, row] - a[line, j] * a[i, row];
+                    a1[i1, j1] = a[i, j] * a[pivotRow, pivotCol] - a[pivotRow, j] * a[i, pivotCol];
                     j1++;
                 }
                 i1++;
@@ -142,16 +142,16 @@ namespace wrench {
 
             double[] x1 = this.calcLinearEquation(a1, b1);
             if (x1 == null) return null;
-            double bLine = b[line];
+            double bLine = b[pivotRow];
             i1 = 0;
             for (int i = 0; i <= arrayNumMinus1; i++) {
-                if (i == row) continue;
-                bLine = bLine - a[line, i] * x1[i1];
+                if (i == pivotCol) continue;
+                bLine = bLine - a[pivotRow, i] * x1[i1];
                 x[i] = x1[i1];
                 i1++;
             }
 
-            x[row] = bLine / a[line, row];
+            x[pivotCol] = bLine / a[pivotRow, pivotCol];
 
             return x;
         }
