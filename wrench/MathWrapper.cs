@@ -65,11 +65,11 @@ namespace wrench
             int pointNumber = 1000;
             double[] gapArray = new double[gapPointNumber];
             double max = 0;
-            double mix = 1000;
+            double stdMin = 1000;
             for (int j = 0; j < pointNumber; j++)
             {
                 double tmpMax = 0;
-                double tmpMix = 0;
+                double std = 0;
                 double aveValue = 0;
                 for (int i = 0; i < gapPointNumber; i++)
                 {
@@ -83,19 +83,19 @@ namespace wrench
                 aveValue = aveValue/gapPointNumber;
                 for (int i = 0; i < gapPointNumber; i++)
                 {
-                    tmpMix += (gapArray[i] - aveValue)*(gapArray[i] - aveValue);
+                    std += (gapArray[i] - aveValue)*(gapArray[i] - aveValue);
                 }
-                tmpMix = Math.Sqrt(tmpMix/gapPointNumber);
+                std = Math.Sqrt(std/gapPointNumber);
                 if (max < tmpMax)
                 {
                     max = tmpMax;
                 }
-                if (mix > tmpMix)
+                if (stdMin > std)
                 {
-                    mix = tmpMix;
+                    stdMin = std;
                 }
             }
-            return max/mix;
+            return max/stdMin;
         }
 
         public static int baseIndex(double[] waveNumber, double startWaveNumber)
@@ -121,13 +121,13 @@ namespace wrench
         {
             int length = 1501;
             int startWaveNumber = 200;
-            double[] spec = new double[waveNumber.Length];
+            double[] wavenumbers = new double[waveNumber.Length];
 
             for (int i = 0; i < waveNumber.Length; i++)
             {
-                spec[i] = waveNumber[i] - gap;
+                wavenumbers[i] = waveNumber[i] - gap;
             }
-            LinearInterpolator lip = new LinearInterpolator(spec, spectrum);
+            LinearInterpolator lip = new LinearInterpolator(wavenumbers, spectrum);
             double[] x = {1060, 1080};
             double[] y = {lip.getInterpolateValue(startWaveNumber + 2120), lip.getInterpolateValue(startWaveNumber + 2160)};
             double[] result = new double[length];
@@ -164,13 +164,13 @@ namespace wrench
         {
             int length = 3001;
             int startWaveNumber = 200;
-            double[] spec = new double[waveNumber.Length];
+            double[] wavenumbers = new double[waveNumber.Length];
 
             for (int i = 0; i < waveNumber.Length; i++)
             {
-                spec[i] = waveNumber[i] - gap;
+                wavenumbers[i] = waveNumber[i] - gap;
             }
-            LinearInterpolator lip = new LinearInterpolator(spec, spectrum);
+            LinearInterpolator lip = new LinearInterpolator(wavenumbers, spectrum);
             double[] x = {1060, 1080};
             double[] y = {Math.Round(lip.getInterpolateValue(startWaveNumber + 1060)), Math.Round(lip.getInterpolateValue(startWaveNumber + 1080))};
 
@@ -438,21 +438,21 @@ namespace wrench
         public static double splineRayleighPeak(int peakIndex, double[] xData, double[] sampleArr)
         {
             Interpolation inter = new Interpolation(xData, sampleArr);
-            int wavelength = 100;
-            double steps = 16.0/wavelength;
-            double[] leftSpectrum = new double[wavelength];
+            int pointCount = 100;
+            double steps = 16.0/pointCount;
+            double[] xPoints = new double[pointCount];
             int startIndex = Math.Max(peakIndex - 8, 0);
-            for (int i = 0; i < wavelength; i++)
+            for (int i = 0; i < pointCount; i++)
             {
-                leftSpectrum[i] = startIndex + steps*i;
+                xPoints[i] = startIndex + steps*i;
             }
             double value = sampleArr[peakIndex]/2;
             double compare = 100000;
 
             int leftCloset = 0;
-            for (int i = (wavelength/2); i >= 0; i--)
+            for (int i = (pointCount/2); i >= 0; i--)
             {
-                double t = Math.Abs(value - inter.spline(leftSpectrum[i]));
+                double t = Math.Abs(value - inter.spline(xPoints[i]));
                 if (t < compare)
                 {
                     compare = t;
@@ -462,9 +462,9 @@ namespace wrench
 
             int rightCloset = 0;
             compare = 100000;
-            for (int i = (wavelength/2); i < wavelength; i++)
+            for (int i = (pointCount/2); i < pointCount; i++)
             {
-                double t = Math.Abs(value - inter.spline(leftSpectrum[i]));
+                double t = Math.Abs(value - inter.spline(xPoints[i]));
                 if (t < compare)
                 {
                     compare = t;
@@ -472,9 +472,9 @@ namespace wrench
                 }
             }
 
-            if ((leftCloset + (rightCloset - leftCloset)/2) < wavelength)
+            if ((leftCloset + (rightCloset - leftCloset)/2) < pointCount)
             {
-                return leftSpectrum[leftCloset + (rightCloset - leftCloset)/2];
+                return xPoints[leftCloset + (rightCloset - leftCloset)/2];
             }
             else
             {
@@ -496,12 +496,12 @@ namespace wrench
         {
             Interpolation inter = new Interpolation(xData, yData); //构造样条插值
 
-            int wavelength = 100;
-            double steps = (xData[xData.Length - 1] - xData[0])/wavelength;
-            double[] res = new double[wavelength];
-            int peak=wavelength/2;
+            int pointCount = 100;
+            double steps = (xData[xData.Length - 1] - xData[0])/pointCount;
+            double[] res = new double[pointCount];
+            int peak=pointCount/2;
             double amp = 0;
-            for (int i = 0; i < wavelength; i++)
+            for (int i = 0; i < pointCount; i++)
             {
                 res[i] = xData[0] + steps*i;
                 if(inter.spline(res[i])>amp)
@@ -526,7 +526,7 @@ namespace wrench
             //最近的波数值
             double xEnd = 0;
             compare = 100000;
-            for (int i = peak; i < wavelength; i++)
+            for (int i = peak; i < pointCount; i++)
             {
                 double t = Math.Abs(fwhmValue - inter.spline(res[i]));
                 if (t < compare)
@@ -599,10 +599,10 @@ namespace wrench
             double spNor = 0;
             for (int i = 0; i < length; i++)
             {
-                double tampaaa = spe[i] - ave;
-                spectrumAves[i] = tampaaa;
+                double delta = spe[i] - ave;
+                spectrumAves[i] = delta;
 
-                spNor += (tampaaa)*(tampaaa);
+                spNor += delta*delta;
             }
             return spNor;
         }
@@ -839,13 +839,13 @@ namespace wrench
 
             int lt = peakIndex == 0 || spectrum[peakIndex] > spectrum[peakIndex - 1] ? peakIndex : peakIndex - 1;
 
-            int leftThreePoint = 0;
-            int rightThreePoint = wavelength.Length - 1;
+            int leftIndex = 0;
+            int rightIndex = wavelength.Length - 1;
             for (int i = lt; i > 0; i--)
             {
                 if (spectrum[i] <= spectrum[i - 1])
                 {
-                    leftThreePoint = i;
+                    leftIndex = i;
                     break;
                 }
             }
@@ -853,16 +853,16 @@ namespace wrench
             {
                 if (spectrum[i] <= spectrum[i + 1])
                 {
-                    rightThreePoint = i;
+                    rightIndex = i;
                     break;
                 }
             }
-            double[] newWL = new double[rightThreePoint-leftThreePoint+1];
-            double[] newSpec = new double[rightThreePoint - leftThreePoint + 1];
-            for (int i = leftThreePoint; i <= rightThreePoint; i++)
+            double[] newWL = new double[rightIndex-leftIndex+1];
+            double[] newSpec = new double[rightIndex - leftIndex + 1];
+            for (int i = leftIndex; i <= rightIndex; i++)
             {
-                newWL[i-leftThreePoint] = wavelength[i];
-                newSpec[i-leftThreePoint] = spectrum[i];
+                newWL[i-leftIndex] = wavelength[i];
+                newSpec[i-leftIndex] = spectrum[i];
             }
 
             double[] normalized = normalizationSpectrum(newSpec);

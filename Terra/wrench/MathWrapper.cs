@@ -483,19 +483,19 @@ namespace wrench
         public static double splineRayleighPeak(int peakIndex, double[] xData, double[] sampleArr)
         {
             Interpolation crs = new Interpolation(xData, sampleArr);
-            int newDataGap = 100;
-            double newDataIntervalOfRaw = 16.0 / newDataGap;
-            double[] crsX = new double[newDataGap];
-            int tmp = Math.Max(peakIndex - 8, 0);
-            for (int i = 0; i < newDataGap; i++)
+            int pointCount = 100;
+            double newDataIntervalOfRaw = 16.0 / pointCount;
+            double[] crsX = new double[pointCount];
+            int startIndex = Math.Max(peakIndex - 8, 0);
+            for (int i = 0; i < pointCount; i++)
             {
-                crsX[i] = tmp + newDataIntervalOfRaw * i;
+                crsX[i] = startIndex + newDataIntervalOfRaw * i;
             }
             // 确定一半峰的位置
             double halfVerticalValue = sampleArr[peakIndex] / 2.0;
             double lowValue = 100000;
             int lowIndex = 0;
-            for (int i = newDataGap / 2; i >= 0; i--)
+            for (int i = pointCount / 2; i >= 0; i--)
             {
                 double temp = Math.Abs(halfVerticalValue - crs.spline(crsX[i]));
                 if (temp < lowValue)
@@ -506,7 +506,7 @@ namespace wrench
             }
             int highIndex = 0;
             lowValue = 100000;
-            for (int i = newDataGap / 2; i < newDataGap; i++)
+            for (int i = pointCount / 2; i < pointCount; i++)
             {
                 double temp = Math.Abs(halfVerticalValue - crs.spline(crsX[i]));
                 if (temp < lowValue)
@@ -515,7 +515,7 @@ namespace wrench
                     highIndex = i;
                 }
             }
-            if (lowIndex + (highIndex - lowIndex) / 2 < newDataGap)
+            if (lowIndex + (highIndex - lowIndex) / 2 < pointCount)
             {
                 return crsX[(lowIndex + (highIndex - lowIndex) / 2)];
             }
@@ -525,15 +525,15 @@ namespace wrench
         public static double calFWHM(double fwhmValue, double[] xData, double[] yData)
         {
             Interpolation crs = new Interpolation(xData, yData);
-            int newDataGap = 100;
+            int pointCount = 100;
             // 插补了之后，我需要的点的间隔 (wn < 4000 - 1cm^-1 之间， wn > 4000 - 2cm^-1 之间)
-            double newDataIntervalOfRaw = (xData[xData.Length - 1] - xData[0]) / newDataGap;
+            double newDataIntervalOfRaw = (xData[xData.Length - 1] - xData[0]) / pointCount;
             // X插值后的坐标
-            double[] crsX = new double[newDataGap];
-            int peakIndex = newDataGap / 2;
+            double[] crsX = new double[pointCount];
+            int peakIndex = pointCount / 2;
             double max = 0.0;
 
-            for (int i = 0; i < newDataGap; i++)
+            for (int i = 0; i < pointCount; i++)
             {
                 // 求出对应的X坐标
                 crsX[i] = xData[0] + newDataIntervalOfRaw * i;
@@ -557,7 +557,7 @@ namespace wrench
             }
             double highPoint = 0.0;
             lowValue = 100000;
-            for (int i = peakIndex; i < newDataGap; i++)
+            for (int i = peakIndex; i < pointCount; i++)
             {
                 double temp = Math.Abs(fwhmValue - crs.spline(crsX[i]));
                 if (temp < lowValue)
@@ -849,18 +849,18 @@ namespace wrench
             double wavelengthOfMax = peakIndexAndValue[0];
             double hightOfPeakHalf = peakIndexAndValue[1] / 2;
 
-            int index1000 = 0;
+            int indexOfMax = 0;
             int i;
             for (i = 0; i < wavelength.Length; i++)
             {
                 if (wavelength[i] >= wavelengthOfMax)
                 {
-                    index1000 = i;
+                    indexOfMax = i;
                     break;
                 }
             }
 
-            int peakIndex = index1000 == 0 || spectrumRemove[index1000] > spectrumRemove[index1000 - 1] ? index1000 : index1000 - 1;
+            int peakIndex = indexOfMax == 0 || spectrumRemove[indexOfMax] > spectrumRemove[indexOfMax - 1] ? indexOfMax : indexOfMax - 1;
 
             // 左半侧垂直120cm下来
             double x1 = 0;
@@ -897,18 +897,18 @@ namespace wrench
 
             double wavelengthOfMax = peakIndexAndValue[0];
 
-            int index1000 = 0;
+            int indexOfMax = 0;
             int i;
             for (i = 0; i < wavelength.Length; i++)
             {
                 if (wavelength[i] >= wavelengthOfMax)
                 {
-                    index1000 = i;
+                    indexOfMax = i;
                     break;
                 }
             }
 
-            int peakIndex = index1000 == 0 || spectrumRemove[index1000] > spectrumRemove[index1000 - 1] ? index1000 : index1000 - 1;
+            int peakIndex = indexOfMax == 0 || spectrumRemove[indexOfMax] > spectrumRemove[indexOfMax - 1] ? indexOfMax : indexOfMax - 1;
 
             // 左边第一个底点（水平）
             int leftIndex = 0;
@@ -965,18 +965,18 @@ namespace wrench
             double wavelengthOfMax = peakIndexAndValue[0];
 
             // 找出值最大（峰值）对应的点
-            int index1000 = 0;
+            int indexOfMax = 0;
             int i;
             for (i = 0; i < wavelength.Length; i++)
             {
                 if (wavelength[i] >= wavelengthOfMax)
                 {
-                    index1000 = i;
+                    indexOfMax = i;
                     break;
                 }
             }
 
-            int peakIndex = index1000 == 0 || spectrumRemove[index1000] > spectrumRemove[index1000 - 1] ? index1000 : index1000 - 1;
+            int peakIndex = indexOfMax == 0 || spectrumRemove[indexOfMax] > spectrumRemove[indexOfMax - 1] ? indexOfMax : indexOfMax - 1;
 
             // 峰值是多少
             double hightOfPeakHalf = peakIndexAndValue[1] / 2;
