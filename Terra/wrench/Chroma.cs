@@ -146,8 +146,8 @@ namespace wrench {
 
         public double getColorTemperature() {
             double[] chroma = this.getChromaticityCoordinate(); // 色度座標 x, y 取得
-            double rap = (chroma[0] - 0.332) / (0.1858 - chroma[1]);
-            return 437 * Math.Pow(rap, 3.0) + 3601 * Math.Pow(rap, 2.0) + 6831 * rap + 5517;
+            double n = (chroma[0] - 0.332) / (0.1858 - chroma[1]);
+            return 437 * Math.Pow(n, 3.0) + 3601 * Math.Pow(n, 2.0) + 6831 * n + 5517;
         }
 
         public List<double[]> getWaveLengthAndSpectrum() {

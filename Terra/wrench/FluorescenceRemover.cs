@@ -80,15 +80,15 @@ namespace wrench
 
         private double getSmoothValueAt(int currentPos)
         {
-            double leftPosValue = getSmoothedValueAtOffset(currentPos);
+            double smoothedValue = getSmoothedValueAtOffset(currentPos);
             double currentValue = spectrumFluorescence[currentPos];
 
-            if (leftPosValue > currentValue)
+            if (smoothedValue > currentValue)
             {
                 return currentValue;
             }
 
-            return leftPosValue;
+            return smoothedValue;
         }
 
         private double getSmoothedValueAtOffset(int currentPixelIndex)
