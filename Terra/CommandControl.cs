@@ -17,9 +17,9 @@ namespace Terra
 
         public CommandControl(UsbDevice usbDevice)
         {
-            EP1writer = usbDevice.OpenEndpointWriter((WriteEndpointID)1);
-            EP1reader = usbDevice.OpenEndpointReader((ReadEndpointID)129);
-            EP2reader = usbDevice.OpenEndpointReader((ReadEndpointID)130);
+            EP1writer = usbDevice.OpenEndpointWriter(WriteEndpointID.Ep01);
+            EP1reader = usbDevice.OpenEndpointReader(ReadEndpointID.Ep01);
+            EP2reader = usbDevice.OpenEndpointReader(ReadEndpointID.Ep02);
             usbdevice = usbDevice;
 
         }
@@ -48,13 +48,12 @@ namespace Terra
         {
             lock (locker)
             {
-                ErrorCode ec = ErrorCode.MonoApiError;
                 if (isSleep)
                 {
                     System.Threading.Thread.Sleep(30);
                 }
                 int transferLength;
-                ec = EP1writer.Write(cmd, 2000, out transferLength);
+                ErrorCode ec = EP1writer.Write(cmd, 2000, out transferLength);
                 if (ec == ErrorCode.None)
                 {
                     return true;
