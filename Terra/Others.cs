@@ -526,7 +526,7 @@ namespace Terra
             }
             double[] wavenumbers = new double[waves2.Length];
             if (excitedWaveLength==0) {
-                excitedWaveLength = 785;
+                excitedWaveLength = EXCITED_WAVELENGTH;
             }
             for (int i = 0; i < waves2.Length; i++)
             {

@@ -501,7 +501,7 @@ namespace Terra {
                     }
                     double[] returnValue = new double[xData.Length];
                     if (excitedWaveLength == 0) {
-                        excitedWaveLength = 785;
+                        excitedWaveLength = EXCITED_WAVELENGTH;
                     }
                     for (int i = 0; i < xData.Length; i++) {
                         returnValue[i] = xData[i] == 0 ? 0 : Math.Round ((10000000.0 / excitedWaveLength - 10000000.0 / xData[i]) * 100.0) / 100.0;
@@ -999,7 +999,7 @@ namespace Terra {
                 excitedWaveLength = Convert.ToInt32 (Laserwavelength);
                 waveNumber = null;
                 if (excitedWaveLength == 0) {
-                    excitedWaveLength = 785;
+                    excitedWaveLength = EXCITED_WAVELENGTH;
                 }
                 return true;
             } else {
@@ -1022,7 +1022,7 @@ namespace Terra {
                     } else {
                         result = int.Parse (wavelength);
                     }
-                    excitedWaveLength = result == 0?785:result;
+                    excitedWaveLength = result == 0?EXCITED_WAVELENGTH:result;
                     return result;
                 } catch {}
                 return result;

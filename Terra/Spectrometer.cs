@@ -29,7 +29,7 @@ namespace Terra
             //
             this.index = Convert.ToInt32(filed[1]);
             this.serialNumber = filed[2];
-            this.excitedWaveLength = 785;
+            this.excitedWaveLength = EXCITED_WAVELENGTH;
             this.numberOfPixels = Convert.ToInt32(filed[3]);
             this.integrationRatio = double.Parse(filed[4]);
             this.minIntegrationTime = float.Parse(filed[5]);
