@@ -470,7 +470,7 @@ namespace Terra
         private byte[] getSingleSpectrumRaw(int length)
         {
             byte[] data = new byte[1];
-            data[0] = (byte)0x09;
+            data[0] = 0x09;
             if (!cmd.EP1Write(data, false))
             {
                 return null;

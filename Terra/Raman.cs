@@ -76,7 +76,7 @@ namespace Terra {
             }
             i += 2;
             for (; i < 18; i++) {
-                cmdRespone[i] = (byte) 0;
+                cmdRespone[i] = 0;
             }
             if (cmd.EP1Write (cmdRespone, true)) {
                 serialNumber = sn;
@@ -103,10 +103,8 @@ namespace Terra {
             byte[] cmdRespone = new byte[4];
             cmdRespone[0] = 4;
             cmdRespone[1] = 2;
-            int a = (int) (current / 256);
-            cmdRespone[2] = System.Convert.ToByte (a);
-            int b = (int) (current % 256);
-            cmdRespone[3] = System.Convert.ToByte (b);
+            cmdRespone[2] = System.Convert.ToByte (current / 256);
+            cmdRespone[3] = System.Convert.ToByte (current % 256);
             return cmd.EP1Write (cmdRespone, true);
         }
 
@@ -194,10 +192,8 @@ namespace Terra {
             byte[] cmdRespone = new byte[4];
             cmdRespone[0] = 6; //命令码
             cmdRespone[1] = 5;
-            int temp = (int) (excitedWaveLength / 256);
-            cmdRespone[2] = System.Convert.ToByte (temp);
-            temp = (int) (excitedWaveLength % 256);
-            cmdRespone[3] = System.Convert.ToByte (temp);
+            cmdRespone[2] = System.Convert.ToByte (excitedWaveLength / 256);
+            cmdRespone[3] = System.Convert.ToByte (excitedWaveLength % 256);
             if (cmd.EP1Write (cmdRespone, true)) {
                 this.excitedWaveLength = excitedWaveLength;
                 waveNumber = null;
@@ -321,13 +317,13 @@ namespace Terra {
                 int pwm = Utils.calculateLevelByElectricity (PowerCalicoeff, power);
                 Utils.log ("PWM-coeff=" + string.Join (",", PowerCalicoeff) + ", level="+ pwm);
                 cmdRespone[1] = 6;
-                cmdRespone[2] = Convert.ToByte ((int) (pwm / 256));
-                cmdRespone[3] = Convert.ToByte ((int) (pwm % 256));
+                cmdRespone[2] = Convert.ToByte (pwm / 256);
+                cmdRespone[3] = Convert.ToByte (pwm % 256);
             }
             else if (firmwareVersions[0] >= 251 && firmwareVersions[1] >= 156) {
                 cmdRespone[1] = 1;
-                cmdRespone[2] = Convert.ToByte ((int) (power / 256));
-                cmdRespone[3] = Convert.ToByte ((int) (power % 256));
+                cmdRespone[2] = Convert.ToByte (power / 256);
+                cmdRespone[3] = Convert.ToByte (power % 256);
             } else {
                 double[] PowerCalicoeff = getPowerCalicoeff ();
 
@@ -357,8 +353,8 @@ namespace Terra {
 
             cmdRespone[1] = 6;
 
-            cmdRespone[2] = Convert.ToByte ((int) (number / 256));
-            cmdRespone[3] = Convert.ToByte ((int) (number % 256));
+            cmdRespone[2] = Convert.ToByte (number / 256);
+            cmdRespone[3] = Convert.ToByte (number % 256);
             return cmd.EP1Write (cmdRespone, true);
         }
 
@@ -374,8 +370,8 @@ namespace Terra {
 
             cmdRespone[1] = 5; //LPWMC
 
-            cmdRespone[2] = Convert.ToByte ((int) (number / 256));
-            cmdRespone[3] = Convert.ToByte ((int) (number % 256));
+            cmdRespone[2] = Convert.ToByte (number / 256);
+            cmdRespone[3] = Convert.ToByte (number % 256);
 
             return cmd.EP1Write (cmdRespone, true);
         }
@@ -391,8 +387,8 @@ namespace Terra {
 
             cmdRespone[1] = 3;
 
-            cmdRespone[2] = Convert.ToByte ((int) (Period / 256));
-            cmdRespone[3] = Convert.ToByte ((int) (Period % 256));
+            cmdRespone[2] = Convert.ToByte (Period / 256);
+            cmdRespone[3] = Convert.ToByte (Period % 256);
             return cmd.EP1Write (cmdRespone, true);
         }
 
@@ -407,10 +403,10 @@ namespace Terra {
             byte[] cmdRespone = new byte[5];
             cmdRespone[0] = 2;
 
-            cmdRespone[1] = Convert.ToByte ((int) ((TintNew / 256 / 256 / 256) % 256)); //高位
-            cmdRespone[2] = Convert.ToByte ((int) ((TintNew / 256 / 256) % 256));
-            cmdRespone[3] = Convert.ToByte ((int) ((TintNew / 256) % 256));
-            cmdRespone[4] = Convert.ToByte ((int) (TintNew % 256)); //低位
+            cmdRespone[1] = Convert.ToByte ((TintNew / 256 / 256 / 256) % 256); //高位
+            cmdRespone[2] = Convert.ToByte ((TintNew / 256 / 256) % 256);
+            cmdRespone[3] = Convert.ToByte ((TintNew / 256) % 256);
+            cmdRespone[4] = Convert.ToByte (TintNew % 256); //低位
 
             return cmd.EP1Write (cmdRespone, true);
         }
@@ -425,10 +421,10 @@ namespace Terra {
             byte[] cmdRespone = new byte[5];
             cmdRespone[0] = 2;
 
-            cmdRespone[1] = Convert.ToByte ((int) ((TintNew / 256 / 256 / 256) % 256)); //高位
-            cmdRespone[2] = Convert.ToByte ((int) ((TintNew / 256 / 256) % 256));
-            cmdRespone[3] = Convert.ToByte ((int) ((TintNew / 256) % 256));
-            cmdRespone[4] = Convert.ToByte ((int) (TintNew % 256)); //低位
+            cmdRespone[1] = Convert.ToByte ((TintNew / 256 / 256 / 256) % 256); //高位
+            cmdRespone[2] = Convert.ToByte ((TintNew / 256 / 256) % 256);
+            cmdRespone[3] = Convert.ToByte ((TintNew / 256) % 256);
+            cmdRespone[4] = Convert.ToByte (TintNew % 256); //低位
 
             return cmd.EP1Write (cmdRespone, false);
         }
@@ -682,7 +678,7 @@ namespace Terra {
             }
             i += 2;
             for (; i < 18; i++) {
-                cmdRespone[i] = (byte) 0;
+                cmdRespone[i] = 0;
             }
             if (cmd.EP1Write (cmdRespone, true)) {
                 firmwareVersion = FirmwareVersion;
@@ -967,7 +963,7 @@ namespace Terra {
             }
             i += 2;
             for (; i < 18; i++) {
-                cmdRespone[i] = (byte) 0;
+                cmdRespone[i] = 0;
             }
             if (cmd.EP1Write (cmdRespone, true)) {
                 this.slit = slit;
@@ -993,7 +989,7 @@ namespace Terra {
             }
             i += 2;
             for (; i < 18; i++) {
-                cmdRespone[i] = (byte) 0;
+                cmdRespone[i] = 0;
             }
             if (cmd.EP1Write (cmdRespone, true)) {
                 excitedWaveLength = Convert.ToInt32 (Laserwavelength);
@@ -1048,7 +1044,7 @@ namespace Terra {
                 }
                 i += 2;
                 for (; i < 18; i++) {
-                    cmdRespone[i] = (byte) 0;
+                    cmdRespone[i] = 0;
                 }
                 if (cmd.EP1Write (cmdRespone, true)) {
                     returnValue++;
@@ -1089,7 +1085,7 @@ namespace Terra {
                 }
                 i += 2;
                 for (; i < 18; i++) {
-                    cmdRespone[i] = (byte) 0;
+                    cmdRespone[i] = 0;
                 }
                 if (cmd.EP1Write (cmdRespone, true)) {
                     returnValue++;
@@ -1131,7 +1127,7 @@ namespace Terra {
                 }
                 i += 2;
                 for (; i < 18; i++) {
-                    cmdRespone[i] = (byte) 0;
+                    cmdRespone[i] = 0;
                 }
                 if (cmd.EP1Write (cmdRespone, true)) {
                     returnValue++;
@@ -1175,7 +1171,7 @@ namespace Terra {
                 }
                 i += 2;
                 for (; i < 18; i++) {
-                    cmdRespone[i] = (byte) 0;
+                    cmdRespone[i] = 0;
                 }
                 if (cmd.EP1Write (cmdRespone, true)) {
                     returnValue++;
@@ -1213,7 +1209,7 @@ namespace Terra {
             }
             i += 2;
             for (; i < 18; i++) {
-                cmdRespone[i] = (byte) 0;
+                cmdRespone[i] = 0;
             }
             if (cmd.EP1Write (cmdRespone, true)) {
                 return true;
@@ -1240,7 +1236,7 @@ namespace Terra {
 
             i += 2;
             for (; i < 18; i++) {
-                cmdRespone[i] = (byte) 0;
+                cmdRespone[i] = 0;
             }
             if (cmd.EP1Write (cmdRespone, true)) {
                 int size = (int) Math.Ceiling (BadPoint.Length / 4.0);
@@ -1278,7 +1274,7 @@ namespace Terra {
             }
             i += 2;
             for (; i < 18; i++) {
-                cmdRespone[i] = (byte) 0;
+                cmdRespone[i] = 0;
             }
             if (cmd.EP1Write (cmdRespone, true)) {
                 if (isLongPowerString) {
@@ -1487,7 +1483,7 @@ namespace Terra {
             byte[] cmdRespone = new byte[4];
             cmdRespone[0] = 6; //命令码
             cmdRespone[1] = 20;
-            cmdRespone[2] = (byte) 0xa0;
+            cmdRespone[2] = 0xa0;
             cmdRespone[3] = (byte) ((flag) ? 0x11 : 0x0);
             return cmd.EP1Write (cmdRespone, true);
         }

@@ -1687,11 +1687,11 @@ namespace Terra
             byte[] buffer = new byte[4] { 0x04, 0x04, 0x00, 0x00 };
             if (Temperature < 0)
             {
-                buffer[2] = System.Convert.ToByte(0x01);
+                buffer[2] = 0x01;
             }
             else
             {
-                buffer[2] = System.Convert.ToByte(0x00);
+                buffer[2] = 0x00;
             }
             buffer[3] = a1;
 
@@ -1882,11 +1882,11 @@ namespace Terra
 
             if (Temperature < 0)
             {
-                buffer[3] = System.Convert.ToByte(0x01);
+                buffer[3] = 0x01;
             }
             else
             {
-                buffer[3] = System.Convert.ToByte(0x00);
+                buffer[3] = 0x00;
             }
             buffer[4] = a1;
 
