@@ -121,18 +121,18 @@ namespace Terra
             {
                 return null;
             }
-            string k = System.Text.Encoding.ASCII.GetString(cmd.EP1Read()).Trim();
-            string s = "";
-            foreach (char c in k)
+            string badpointStr = System.Text.Encoding.ASCII.GetString(cmd.EP1Read()).Trim();
+            string pixels = "";
+            foreach (char c in badpointStr)
             {
                 if (Terra.utils.Utils.IsNumber(c.ToString()))
                 {
-                    s += c.ToString();
+                    pixels += c.ToString();
                 }
             }
-            Terra.utils.Utils.log(s);
+            Terra.utils.Utils.log(pixels);
 
-            int pointNum = (int)Math.Ceiling(s.Length / 4.0);
+            int pointNum = (int)Math.Ceiling(pixels.Length / 4.0);
             if (pointNum == 0)
             {
                 return new int[] { 0 };
@@ -142,11 +142,11 @@ namespace Terra
             {
                 string dataST;
 
-                if (s.Length < (i * 4 + 4))
+                if (pixels.Length < (i * 4 + 4))
                 {
-                    dataST = s.Substring(i * 4, s.Length % 4);
+                    dataST = pixels.Substring(i * 4, pixels.Length % 4);
                 }else{
-                    dataST = s.Substring(i * 4, 4);
+                    dataST = pixels.Substring(i * 4, 4);
                 }
                 if (!"0000".Equals(dataST))
                 {
@@ -240,28 +240,28 @@ namespace Terra
             {
                 try
                 {
-                    string k = System.Text.Encoding.ASCII.GetString(cmd.EP1Read());
-                    if (k.Length > 4 && k.Substring(0, 4).Equals("0000"))
+                    string resp = System.Text.Encoding.ASCII.GetString(cmd.EP1Read());
+                    if (resp.Length > 4 && resp.Substring(0, 4).Equals("0000"))
                     {
                         return new double[4];
                     }
                     else if (firmwareVersions[0] >= 251 && firmwareVersions[1] >= 156)
                     {
                         PowerCalicoeff = new double[4];
-                        PowerCalicoeff[0] = int.Parse(k.Substring(0, 4));
-                        PowerCalicoeff[1] = int.Parse(k.Substring(4, 4));
-                        PowerCalicoeff[2] = int.Parse(k.Substring(8, 4));
-                        PowerCalicoeff[3] = int.Parse(k.Substring(12, 4));
+                        PowerCalicoeff[0] = int.Parse(resp.Substring(0, 4));
+                        PowerCalicoeff[1] = int.Parse(resp.Substring(4, 4));
+                        PowerCalicoeff[2] = int.Parse(resp.Substring(8, 4));
+                        PowerCalicoeff[3] = int.Parse(resp.Substring(12, 4));
                         return PowerCalicoeff;
 
                     }
-                    else if (k.StartsWith("A0"))
+                    else if (resp.StartsWith("A0"))
                     {
                         PowerCalicoeff = new double[4];
-                        PowerCalicoeff[0] = int.Parse(k.Substring(2, 2));
-                        PowerCalicoeff[1] = int.Parse(k.Substring(4, 2));
-                        PowerCalicoeff[2] = int.Parse(k.Substring(6, 2));
-                        PowerCalicoeff[3] = int.Parse(k.Substring(8, 2));
+                        PowerCalicoeff[0] = int.Parse(resp.Substring(2, 2));
+                        PowerCalicoeff[1] = int.Parse(resp.Substring(4, 2));
+                        PowerCalicoeff[2] = int.Parse(resp.Substring(6, 2));
+                        PowerCalicoeff[3] = int.Parse(resp.Substring(8, 2));
                         return PowerCalicoeff;
                     }
                 }
@@ -453,11 +453,11 @@ namespace Terra
             setup.Index = 0;
             setup.Value = 0;
             int length = 10;
-            byte[] dd = cmd.GetEP0Data(setup, length);
-            if (dd != null)
+            byte[] resp = cmd.GetEP0Data(setup, length);
+            if (resp != null)
             {
-                int time = (((dd[0] & 0xff) << 24) | ((dd[1] & 0xff) << 16)
-                    | ((dd[2] & 0xff) << 8) | (dd[3] & 0xff));
+                int time = (((resp[0] & 0xff) << 24) | ((resp[1] & 0xff) << 16)
+                    | ((resp[2] & 0xff) << 8) | (resp[3] & 0xff));
                 integrationTime = time / integrationRatio;
                 return integrationTime;
             }
@@ -551,8 +551,8 @@ namespace Terra
             setup.Index = 0;
             setup.Value = 0;
             int length = 1;
-            byte[] s = cmd.GetEP0Data(setup, length);
-            checkReady = (s != null &&s[0] == 0x11);
+            byte[] resp = cmd.GetEP0Data(setup, length);
+            checkReady = (resp != null &&resp[0] == 0x11);
             return checkReady;
         }
         private bool checkReady = false;
@@ -657,19 +657,19 @@ namespace Terra
                     }
                     spectrums.Add(spectrum);
                 }
-                double[] D = new double[length];
+                double[] average = new double[length];
                 spectrumvalid_flag = false;
                 for (int i = 0; i < length; i++)
                 {
                     for (int c = 0; c < spectrums.Count; c++)
                     {
-                        D[i] += spectrums[c][i] / spectrums.Count;
-                        if (D[i] != 0)
+                        average[i] += spectrums[c][i] / spectrums.Count;
+                        if (average[i] != 0)
                             spectrumvalid_flag = true;
                     }
-                    D[i] = Math.Round(D[i], 4);
+                    average[i] = Math.Round(average[i], 4);
                 }
-                resluts = D;
+                resluts = average;
             }
             if (Badpoint == null) {
                 Badpoint = getBadPoint();
@@ -758,16 +758,16 @@ namespace Terra
             try
             {
                 Terra.utils.Utils.log("WavelengthCalicoeff=" + string.Join(",", ycoeff));
-                double[] bb = new double[ycoeff.Length];
+                double[] coeffs = new double[ycoeff.Length];
                 for (int i = 0; i < ycoeff.Length; i++)
                 {
                     if(ycoeff[i]==null)
                     {
                         return null;
                     }
-                    bb[i] = Convert.ToDouble(ycoeff[i]);
+                    coeffs[i] = Convert.ToDouble(ycoeff[i]);
                 }
-                WavelengthCalicoeff = bb;
+                WavelengthCalicoeff = coeffs;
                 return WavelengthCalicoeff;
             }
             catch
@@ -827,25 +827,25 @@ namespace Terra
             try 
             {
                 Terra.utils.Utils.log("YJCalicoeff=" + string.Join(",", yjcoeff));
-                double[] bb = new double[num];
-                int zeoNum = 0;
+                double[] coeffs = new double[num];
+                int zeroCount = 0;
                 for (int i = 0; i < yjcoeff.Length; i++)
                 {
                     if (yjcoeff[i] == null)
                     {
                         return null;
                     }
-                    bb[i] = Convert.ToDouble(yjcoeff[i]);
-                    if (bb[i] == 0)
+                    coeffs[i] = Convert.ToDouble(yjcoeff[i]);
+                    if (coeffs[i] == 0)
                     {
-                        zeoNum++;
+                        zeroCount++;
                     }
                 }
-                if (zeoNum > 1)
+                if (zeroCount > 1)
                 {
                     return null;
                 }
-                YJCalicoeff = bb;
+                YJCalicoeff = coeffs;
                 return YJCalicoeff;
             } 
             catch
@@ -926,16 +926,16 @@ namespace Terra
             try
             {
                 Terra.utils.Utils.log("NonLinearCalicoeff=" + string.Join(",", nonlincoef));
-                double[] bb = new double[8];
+                double[] coeffs = new double[8];
                 for (int i = 0; i < nonlincoef.Length; i++)
                 {
                     if (nonlincoef[i] == null)
                     {
                         return null;
                     }
-                    bb[i] = double.Parse(nonlincoef[i]);
+                    coeffs[i] = double.Parse(nonlincoef[i]);
                 }
-                NonlinearCoeff = bb;
+                NonlinearCoeff = coeffs;
                 return NonlinearCoeff;
             }
             catch
@@ -1000,16 +1000,16 @@ namespace Terra
             try
             {
                 Terra.utils.Utils.log("YCalicoeff==" + string.Join(",", ycali));
-                double[] bb = new double[6];
+                double[] coeffs = new double[6];
                 for (int i = 0; i < ycali.Length; i++)
                 {
                     if (ycali[i] == null)
                     {
                         return null;
                     }
-                    bb[i] = double.Parse(ycali[i]);
+                    coeffs[i] = double.Parse(ycali[i]);
                 }
-                YCalicoeff = bb;
+                YCalicoeff = coeffs;
                 return YCalicoeff;
             }
             catch
@@ -1142,9 +1142,9 @@ namespace Terra
                 {
                     NonlinearCoeff = new double[i];
                 }
-                for (int msg = 0; msg < i; msg++)
+                for (int k = 0; k < i; k++)
                 {    
-                    NonlinearCoeff[msg] = double.Parse(NonLinearCalicoeff[msg]);
+                    NonlinearCoeff[k] = double.Parse(NonLinearCalicoeff[k]);
                 }
                 return true;
             }
@@ -1156,7 +1156,7 @@ namespace Terra
         {
             int i = 0;
             byte[] data = new byte[18];
-            byte[] XCaliCoeffbytes = new byte[16];
+            byte[] YCaliCoeffbytes = new byte[16];
             Terra.utils.Utils.log("YCalicoeff===" + string.Join(",", YCaliCoeff));
             data[0] = 0x06;
             data[1] = 0x15;
@@ -1170,11 +1170,11 @@ namespace Terra
                 }
                 int j = 0;
 
-                XCaliCoeffbytes = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[m]));
-                int len = XCaliCoeffbytes.Length;
+                YCaliCoeffbytes = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(YCaliCoeff[m]));
+                int len = YCaliCoeffbytes.Length;
                 for (j = 0; j < len; j++)
                 {
-                    data[j + 2] = XCaliCoeffbytes[j];
+                    data[j + 2] = YCaliCoeffbytes[j];
                 }
                 j += 2;
                 for (; j < 18; j++)
@@ -1194,9 +1194,9 @@ namespace Terra
                 {
                     YCalicoeff = new double[i];
                 }
-                for (int msg = 0; msg < i; msg++)
+                for (int k = 0; k < i; k++)
                 {
-                    YCalicoeff[msg] = double.Parse(YCaliCoeff[msg]);
+                    YCalicoeff[k] = double.Parse(YCaliCoeff[k]);
                 }
                 Terra.utils.Utils.log("YCalicoeff===" + string.Join(",", YCalicoeff));
                 return true;
@@ -1209,7 +1209,7 @@ namespace Terra
         {
             int i = 0;
             byte[] data = new byte[18];
-            byte[] YCoeffbytes = new byte[16];
+            byte[] wavelengthbytes = new byte[16];
             data[0] = 0x06;
             data[1] = 0x01;
             int m = 0;
@@ -1222,11 +1222,11 @@ namespace Terra
                 }
                 int j = 0;
 
-                YCoeffbytes = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[m]));
-                int len = YCoeffbytes.Length;
+                wavelengthbytes = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(WavelengthCalicoeff[m]));
+                int len = wavelengthbytes.Length;
                 for (j = 0; j < len; j++)
                 {
-                    data[j + 2] = YCoeffbytes[j];
+                    data[j + 2] = wavelengthbytes[j];
                 }
                 j += 2;
                 for (; j < 18; j++)
@@ -1245,9 +1245,9 @@ namespace Terra
                 {
                     this.WavelengthCalicoeff = new double[i];
                 }
-                for (int msg = 0; msg < i; msg++)
+                for (int k = 0; k < i; k++)
                 {
-                    this.WavelengthCalicoeff[msg] = double.Parse(WavelengthCalicoeff[msg]);
+                    this.WavelengthCalicoeff[k] = double.Parse(WavelengthCalicoeff[k]);
                 }
                 waveLength = null;
                 waveNumber = null;
@@ -1302,9 +1302,9 @@ namespace Terra
                 {
                     YJCalicoeff = new double[5];
                 }
-                for (int msg = 0; msg < i; msg++)
+                for (int k = 0; k < i; k++)
                 {
-                    YJCalicoeff[msg] = double.Parse(yjCoeff[msg]);
+                    YJCalicoeff[k] = double.Parse(yjCoeff[k]);
                 }
                 waveLength = null;
                 waveNumber = null;
@@ -1629,9 +1629,9 @@ namespace Terra
             setup.Index = 0;
             setup.Value = 0;
             int length = 10;
-            byte[] dd = cmd.GetEP0Data(setup, length);
+            byte[] resp = cmd.GetEP0Data(setup, length);
 
-            return dd != null && dd[4] == 0xaa;
+            return resp != null && resp[4] == 0xaa;
         }
 
         public override bool setMBOff()

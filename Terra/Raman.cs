@@ -44,12 +44,12 @@ namespace Terra {
             maxLaserPower = Convert.ToInt32 (filed[12]);
             firmwareVersion = getFirmwareVersion ();
             if (firmwareVersion != null && firmwareVersion.Length > 10) {
-                string sss = firmwareVersion.Substring (0, 11).Replace (".", "");
-                if (sss.Contains ("-")) {
-                    string[] ipParts = sss.Split ('-');
-                    if (ipParts.Length == 2) {
-                        firmwareVersions[0] = Convert.ToInt32 (ipParts[0]);
-                        firmwareVersions[1] = Convert.ToInt32 (ipParts[1]);
+                string version = firmwareVersion.Substring (0, 11).Replace (".", "");
+                if (version.Contains ("-")) {
+                    string[] versionParts = version.Split ('-');
+                    if (versionParts.Length == 2) {
+                        firmwareVersions[0] = Convert.ToInt32 (versionParts[0]);
+                        firmwareVersions[1] = Convert.ToInt32 (versionParts[1]);
                     }
                 }
             }
@@ -237,27 +237,27 @@ namespace Terra {
             cmdRespone[1] = 15;
             if (cmd.EP1Write (cmdRespone, true)) {
                 try {
-                    string rrn = System.Text.Encoding.ASCII.GetString (cmd.EP1Read ());
-                    if (rrn.Length > 4) {
-                        string prefix = rrn.Substring (0, 4);
+                    string resp = System.Text.Encoding.ASCII.GetString (cmd.EP1Read ());
+                    if (resp.Length > 4) {
+                        string prefix = resp.Substring (0, 4);
                         if (prefix.Equals ("0000")) {
                             return new double[] { 0, 0, 0, 0 };
                         }
                     }
                     if (firmwareVersions[0] >= 251 && firmwareVersions[1] >= 156) {
                         PowerCalicoeff = new double[] { 0, 0, 0, 0 };
-                        PowerCalicoeff[0] = int.Parse (rrn.Substring (0, 4));
-                        PowerCalicoeff[1] = int.Parse (rrn.Substring (4, 4));
-                        PowerCalicoeff[2] = int.Parse (rrn.Substring (8, 4));
-                        PowerCalicoeff[3] = int.Parse (rrn.Substring (12, 4));
+                        PowerCalicoeff[0] = int.Parse (resp.Substring (0, 4));
+                        PowerCalicoeff[1] = int.Parse (resp.Substring (4, 4));
+                        PowerCalicoeff[2] = int.Parse (resp.Substring (8, 4));
+                        PowerCalicoeff[3] = int.Parse (resp.Substring (12, 4));
                         return PowerCalicoeff;
                     } else {
-                        if (rrn.StartsWith ("A0")) {
+                        if (resp.StartsWith ("A0")) {
                             PowerCalicoeff = new double[] { 0, 0, 0, 0 };
-                            PowerCalicoeff[0] = int.Parse (rrn.Substring (2, 2));
-                            PowerCalicoeff[1] = int.Parse (rrn.Substring (4, 2));
-                            PowerCalicoeff[2] = int.Parse (rrn.Substring (6, 2));
-                            PowerCalicoeff[3] = int.Parse (rrn.Substring (8, 2));
+                            PowerCalicoeff[0] = int.Parse (resp.Substring (2, 2));
+                            PowerCalicoeff[1] = int.Parse (resp.Substring (4, 2));
+                            PowerCalicoeff[2] = int.Parse (resp.Substring (6, 2));
+                            PowerCalicoeff[3] = int.Parse (resp.Substring (8, 2));
                             return PowerCalicoeff;
                         }
                     }

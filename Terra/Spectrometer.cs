@@ -67,15 +67,15 @@ namespace Terra
             buffer[0] = 6;
             buffer[1] = 0;
 
-            byte[] snbt = new byte[16];
+            byte[] snBytes = new byte[16];
 
             int nameLength = sn.Length;
-            snbt = Encoding.ASCII.GetBytes(sn);
+            snBytes = Encoding.ASCII.GetBytes(sn);
 
             //拷贝字符串长度
             for (index = 0; index < nameLength; index++)
             {
-                buffer[index + 2] = snbt[index];
+                buffer[index + 2] = snBytes[index];
             }
 
             index += 2;
@@ -1097,15 +1097,15 @@ namespace Terra
             buffer[0] = 6;
             buffer[1] = 16;
 
-            byte[] fw = new byte[16];
+            byte[] slitBytes = new byte[16];
 
             int nameLength = slit.Length;
-            fw = Encoding.ASCII.GetBytes(slit);
+            slitBytes = Encoding.ASCII.GetBytes(slit);
 
             //拷贝字符串长度
             for (index = 0; index < nameLength; index++)
             {
-                buffer[index + 2] = fw[index];
+                buffer[index + 2] = slitBytes[index];
             }
 
             index += 2;
