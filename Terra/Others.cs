@@ -57,7 +57,7 @@ namespace Terra
             byte[] data = new byte[18];
             data[0] = 0x06;
             data[1] = 0x00;
-            byte[] snbytes = new byte[16];
+            byte[] snbytes;
             int len = sn.Length;
             snbytes = System.Text.Encoding.ASCII.GetBytes(sn);
             for (i = 0; i < len; i++)
@@ -697,7 +697,7 @@ namespace Terra
             byte[] data = new byte[18];
             data[0] = 0x06;
             data[1] = 0x11;
-            byte[] snbytes = new byte[16];
+            byte[] snbytes;
             int len = FirmwareVersion.Length;
             snbytes = System.Text.Encoding.ASCII.GetBytes(FirmwareVersion);
             for (i = 0; i < len; i++)
@@ -1024,7 +1024,7 @@ namespace Terra
             byte[] data = new byte[18];
             data[0] = 0x06;
             data[1] = 0x10;
-            byte[] slitbytes = new byte[16];
+            byte[] slitbytes;
             int len = slit.Length;
             slitbytes = System.Text.Encoding.ASCII.GetBytes(slit);
             for (i = 0; i < len; i++)
@@ -1055,7 +1055,7 @@ namespace Terra
             byte[] data = new byte[18];
             data[0] = 0x06;
             data[1] = 0x05;
-            byte[] wbytes = new byte[16];
+            byte[] wbytes;
             wbytes = System.Text.Encoding.ASCII.GetBytes(Laserwavelength);
             int len = Laserwavelength.Length;
             for (i = 0; i < len; i++)
@@ -1106,7 +1106,7 @@ namespace Terra
         {
             int i = 0;
             byte[] data = new byte[18];
-            byte[] nonlinearbytes = new byte[16];
+            byte[] nonlinearbytes;
             data[0] = 0x06;
             data[1] = 0x06;
             int m = 0;
@@ -1156,7 +1156,7 @@ namespace Terra
         {
             int i = 0;
             byte[] data = new byte[18];
-            byte[] YCaliCoeffbytes = new byte[16];
+            byte[] YCaliCoeffbytes;
             Terra.utils.Utils.log("YCalicoeff===" + string.Join(",", YCaliCoeff));
             data[0] = 0x06;
             data[1] = 0x15;
@@ -1209,7 +1209,7 @@ namespace Terra
         {
             int i = 0;
             byte[] data = new byte[18];
-            byte[] wavelengthbytes = new byte[16];
+            byte[] wavelengthbytes;
             data[0] = 0x06;
             data[1] = 0x01;
             int m = 0;
@@ -1263,7 +1263,7 @@ namespace Terra
         {
             int i = 0;
             byte[] data = new byte[18];
-            byte[] yjCoeffbytes = new byte[16];
+            byte[] yjCoeffbytes;
             data[0] = 0x06;
             data[1] = 0x1B;
             Terra.utils.Utils.log("setYJCalicoeff = " + string.Join(",", yjCoeff));
@@ -1323,7 +1323,7 @@ namespace Terra
             byte[] data = new byte[18];
             data[0] = 0x06;
             data[1] = 0x0E;
-            byte[] NonlinearOrderbytes = new byte[16];
+            byte[] NonlinearOrderbytes;
             NonlinearOrderbytes = System.Text.Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
    
             int len = NonlinearOrderbytes.Length;
@@ -1355,7 +1355,7 @@ namespace Terra
             byte[] data = new byte[18];
             data[0] = 0x06;
             data[1] = 0x12;
-            byte[] bytes = new byte[16];
+            byte[] bytes;
 
             bytes = System.Text.Encoding.ASCII.GetBytes(BadPoint);
             int length = bytes.Length;
@@ -1397,7 +1397,7 @@ namespace Terra
             byte[] data = new byte[18];
             data[0] = 0x06;
             data[1] = 0x0F;
-            byte[] bytes = new byte[16];
+            byte[] bytes;
             bool isFWNew = firmwareVersions[0] >= 251 && firmwareVersions[1] >= 156;
             if (PowerCalicoeff.Equals("0"))
             {

@@ -68,7 +68,7 @@ namespace Terra {
             byte[] cmdRespone = new byte[18];
             cmdRespone[0] = 6;
             cmdRespone[1] = 0;
-            byte[] serialbyte = new byte[16];
+            byte[] serialbyte;
             int count = sn.Length;
             serialbyte = System.Text.Encoding.ASCII.GetBytes (sn);;
             for (i = 0; i < count; i++) {
@@ -670,7 +670,7 @@ namespace Terra {
             byte[] cmdRespone = new byte[18];
             cmdRespone[0] = 6;
             cmdRespone[1] = 0x11;
-            byte[] firmware = new byte[16];
+            byte[] firmware;
             int count = FirmwareVersion.Length;
             firmware = System.Text.Encoding.ASCII.GetBytes (FirmwareVersion);
             for (i = 0; i < count; i++) {
@@ -955,7 +955,7 @@ namespace Terra {
             byte[] cmdRespone = new byte[18];
             cmdRespone[0] = 6;
             cmdRespone[1] = 16;
-            byte[] slitbyte = new byte[16];
+            byte[] slitbyte;
             int count = slit.Length;
             slitbyte = System.Text.Encoding.ASCII.GetBytes (slit);
             for (i = 0; i < count; i++) {
@@ -981,7 +981,7 @@ namespace Terra {
             byte[] cmdRespone = new byte[18];
             cmdRespone[0] = 6;
             cmdRespone[1] = 5;
-            byte[] Laserwavelengthbyte = new byte[16];
+            byte[] Laserwavelengthbyte;
             Laserwavelengthbyte = System.Text.Encoding.ASCII.GetBytes (Laserwavelength);
             int count = Laserwavelength.Length;
             for (i = 0; i < count; i++) {
@@ -1028,7 +1028,7 @@ namespace Terra {
         public override bool setNonLinearCalicoeff (string[] NonLinearCalicoeff) {
             int returnValue = 0;
             byte[] cmdRespone = new byte[18];
-            byte[] databyte = new byte[16];
+            byte[] databyte;
             cmdRespone[0] = 6; //命令码
             cmdRespone[1] = 6;
             for (int j = 0; j < NonLinearCalicoeff.Length; j++) {
@@ -1068,7 +1068,7 @@ namespace Terra {
         public override bool setYCaliCoeff (string[] YCaliCoeff) {
             int returnValue = 0;
             byte[] cmdRespone = new byte[18];
-            byte[] databyte = new byte[16];
+            byte[] databyte;
             Utils.log ("YCalicoeff===" + string.Join(",", YCaliCoeff));
             cmdRespone[0] = 6; //命令码
             cmdRespone[1] = 21;
@@ -1111,7 +1111,7 @@ namespace Terra {
         public override bool setWavelengthCalicoeff (string[] WavelengthCalicoeff) {
             int returnValue = 0;
             byte[] cmdRespone = new byte[18];
-            byte[] databyte = new byte[16];
+            byte[] databyte;
             cmdRespone[0] = 6; //命令码
             cmdRespone[1] = 1;
             for (int j = 0; j < WavelengthCalicoeff.Length; j++) {
@@ -1154,7 +1154,7 @@ namespace Terra {
         public override bool setYJCalicoeff (string[] yjCoeff) {
             int returnValue = 0;
             byte[] cmdRespone = new byte[18];
-            byte[] databyte = new byte[16];
+            byte[] databyte;
             cmdRespone[0] = 6;
             cmdRespone[1] = 27;
             Utils.log ("setYJCalicoeff = " + string.Join(",", yjCoeff));
@@ -1201,7 +1201,7 @@ namespace Terra {
             byte[] cmdRespone = new byte[18];
             cmdRespone[0] = 6;
             cmdRespone[1] = 14;
-            byte[] NonlinearOrderByte = new byte[16];
+            byte[] NonlinearOrderByte;
             NonlinearOrderByte = System.Text.Encoding.ASCII.GetBytes (Utils.formatLength (NonlinearOrder));
             int count = NonlinearOrderByte.Length;
             for (i = 0; i < count; i++) {
@@ -1226,7 +1226,7 @@ namespace Terra {
             byte[] cmdRespone = new byte[18];
             cmdRespone[0] = 6; //命令码
             cmdRespone[1] = 18;
-            byte[] BadPointByte = new byte[16];
+            byte[] BadPointByte;
 
             BadPointByte = System.Text.Encoding.ASCII.GetBytes (BadPoint);
             int count = BadPointByte.Length;
@@ -1262,7 +1262,7 @@ namespace Terra {
             byte[] cmdRespone = new byte[18];
             cmdRespone[0] = 6;
             cmdRespone[1] = 15;
-            byte[] PowerCalicoeffbyte = new byte[16];
+            byte[] PowerCalicoeffbyte;
             bool isLongPowerString = (firmwareVersions[0] >= 251 && firmwareVersions[1] >= 156);
             if (PowerCalicoeff.Equals ("0")) {
                 PowerCalicoeff = isLongPowerString?"0000000000000000" : "A000000000";

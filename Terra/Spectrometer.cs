@@ -67,7 +67,7 @@ namespace Terra
             buffer[0] = 6;
             buffer[1] = 0;
 
-            byte[] snBytes = new byte[16];
+            byte[] snBytes;
 
             int nameLength = sn.Length;
             snBytes = Encoding.ASCII.GetBytes(sn);
@@ -789,7 +789,7 @@ namespace Terra
             buffer[0] = 6;
             buffer[1] = 0x11;
 
-            byte[] fw = new byte[16];
+            byte[] fw;
 
             int nameLength = FirmwareVersion.Length;
             fw = Encoding.ASCII.GetBytes(FirmwareVersion);
@@ -1097,7 +1097,7 @@ namespace Terra
             buffer[0] = 6;
             buffer[1] = 16;
 
-            byte[] slitBytes = new byte[16];
+            byte[] slitBytes;
 
             int nameLength = slit.Length;
             slitBytes = Encoding.ASCII.GetBytes(slit);
@@ -1135,7 +1135,7 @@ namespace Terra
             buffer[0] = 06;
             buffer[1] = 05;
 
-            byte[] wl = new byte[16];
+            byte[] wl;
             wl = Encoding.ASCII.GetBytes(Laserwavelength);
 
             int nameLength = Laserwavelength.Length;
@@ -1170,7 +1170,7 @@ namespace Terra
             int index = 0;
             byte[] buffer = new byte[18];
 
-            byte[] nlc = new byte[16];
+            byte[] nlc;
 
             //写入非线性系数头
             buffer[0] = 06;
@@ -1232,7 +1232,7 @@ namespace Terra
             int index = 0;
             byte[] buffer = new byte[18];
 
-            byte[] ycc = new byte[16];
+            byte[] ycc;
 
             //写入y校正系数头
             buffer[0] = 06;
@@ -1299,7 +1299,7 @@ namespace Terra
             int index = 0;
             byte[] buffer = new byte[18];
 
-            byte[] wlc = new byte[16];
+            byte[] wlc;
 
             //写入波长校正系数头
             buffer[0] = 06;
@@ -1367,7 +1367,7 @@ namespace Terra
             int index = 0;
             byte[] buffer = new byte[18];
 
-            byte[] ycc = new byte[16];
+            byte[] ycc;
 
             //写入Y校正系数头
             buffer[0] = 6;
@@ -1443,7 +1443,7 @@ namespace Terra
             buffer[0] = 06;
             buffer[1] = 14;
 
-            byte[] order = new byte[16];
+            byte[] order;
             order = Encoding.ASCII.GetBytes(Utils.formatLength(NonlinearOrder));
 
             int nameLength = order.Length;
@@ -1482,7 +1482,7 @@ namespace Terra
             buffer[0] = 06;
             buffer[1] = 18;
 
-            byte[] bp = new byte[16];
+            byte[] bp;
             bp = Encoding.ASCII.GetBytes(BadPoint);
 
             int nameLength = bp.Length;
@@ -1531,7 +1531,7 @@ namespace Terra
             buffer[0] = 06;
             buffer[1] = 15;
 
-            byte[] pc = new byte[16];
+            byte[] pc;
 
             if (PowerCalicoeff.Equals("0"))
             {
