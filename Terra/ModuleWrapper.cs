@@ -115,8 +115,7 @@ namespace Terra
         {
             device.setLDOff();
             device.setIntegrationTime(integrationTime);
-            double[] spectrum = device.getSpectrum();
-            return spectrum;
+            return device.getSpectrum();
         }
 
         void requestBgSpectrum()

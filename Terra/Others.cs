@@ -98,8 +98,7 @@ namespace Terra
                 current = 1200;
             }
            
-            byte[] cmd1;
-            cmd1 = new byte[4];
+            byte[] cmd1 = new byte[4];
 
             cmd1[0] = 0x04;
             cmd1[1] = 0x02;
@@ -218,8 +217,7 @@ namespace Terra
             }
              
             try {
-                int ret = Convert.ToInt32(System.Text.Encoding.ASCII.GetString(cmd.EP1Read()));
-                return ret;
+                return Convert.ToInt32(System.Text.Encoding.ASCII.GetString(cmd.EP1Read()));
             }
             catch
             {
@@ -682,8 +680,7 @@ namespace Terra
         public override double[] getResetSpectrum()
         {
             setIntegrationTimeNoSleep(integrationTime);
-            double[] bs = getSpectrum();
-            return bs;
+            return getSpectrum();
         }
 
         public override bool isSpectrumValid()

@@ -70,7 +70,7 @@ namespace Terra {
             cmdRespone[1] = 0;
             byte[] serialbyte;
             int count = sn.Length;
-            serialbyte = System.Text.Encoding.ASCII.GetBytes (sn);;
+            serialbyte = System.Text.Encoding.ASCII.GetBytes (sn);
             for (i = 0; i < count; i++) {
                 cmdRespone[i + 2] = serialbyte[i];
             }
