@@ -517,18 +517,18 @@ namespace Terra
                 return waves;
             }
 
-            double[] waves2 = getWavelengths();
-            if (waves2 == null)
+            double[] wavelengths = getWavelengths();
+            if (wavelengths == null)
             {
                 return null;
             }
-            double[] wavenumbers = new double[waves2.Length];
+            double[] wavenumbers = new double[wavelengths.Length];
             if (excitedWaveLength==0) {
                 excitedWaveLength = EXCITED_WAVELENGTH;
             }
-            for (int i = 0; i < waves2.Length; i++)
+            for (int i = 0; i < wavelengths.Length; i++)
             {
-                wavenumbers[i] = Math.Round(((10000000.0 / excitedWaveLength) - (10000000 / waves2[i]))*100)/100;
+                wavenumbers[i] = Math.Round(((10000000.0 / excitedWaveLength) - (10000000 / wavelengths[i]))*100)/100;
             }
             waveNumber = wavenumbers;
             return wavenumbers;

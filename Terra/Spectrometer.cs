@@ -540,16 +540,16 @@ namespace Terra
             if (YJCalicoeff != null)
             {
                 int m = getNumberOfPixels();
-                double[] _WaveLength = new double[m];
+                double[] wavenumbers = new double[m];
 
                 for (int i = 0; i < m; ++i)
                 {
-                    _WaveLength[i] = Math.Round(Utils.getWavelengthFromWavelengthCaliCoeff(i, YJCalicoeff) * 100) / 100;
+                    wavenumbers[i] = Math.Round(Utils.getWavelengthFromWavelengthCaliCoeff(i, YJCalicoeff) * 100) / 100;
                 }
 
-                waveNumber = _WaveLength;
+                waveNumber = wavenumbers;
 
-                return _WaveLength;
+                return wavenumbers;
             }
             else
             {
